@@ -1,0 +1,274 @@
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace VAr_Min_Companion_Software;
+
+partial class frmVArMin
+{
+    private void InitializeComponentPart6()
+    {
+        ComponentResourceManager resources = new(typeof(frmVArMin));
+        butAnalogDown.Location = new Point(267, 285);
+        butAnalogDown.Name = "butAnalogDown";
+        butAnalogDown.Size = new Size(34, 25);
+        butAnalogDown.TabIndex = 5;
+        butAnalogDown.Text = "?";
+        butAnalogDown.UseVisualStyleBackColor = true;
+        butAnalogDown.Click += butAnalogDown_Click;
+        butAnalogUp.Font = new Font("Microsoft Sans Serif", 9.75f, FontStyle.Bold, GraphicsUnit.Point, 0);
+        butAnalogUp.Location = new Point(234, 285);
+        butAnalogUp.Name = "butAnalogUp";
+        butAnalogUp.Size = new Size(34, 25);
+        butAnalogUp.TabIndex = 4;
+        butAnalogUp.Text = "?";
+        butAnalogUp.UseVisualStyleBackColor = true;
+        butAnalogUp.Click += butAnalogUp_Click;
+        butAnalogAdd.Font = new Font("Microsoft Sans Serif", 9.75f, FontStyle.Bold, GraphicsUnit.Point, 0);
+        butAnalogAdd.Location = new Point(92, 285);
+        butAnalogAdd.Name = "butAnalogAdd";
+        butAnalogAdd.Size = new Size(34, 25);
+        butAnalogAdd.TabIndex = 3;
+        butAnalogAdd.Text = "?";
+        butAnalogAdd.UseVisualStyleBackColor = true;
+        butAnalogAdd.Click += butAnalogAdd_Click;
+        butAnalogRemove.Font = new Font("Microsoft Sans Serif", 9.75f, FontStyle.Bold, GraphicsUnit.Point, 0);
+        butAnalogRemove.Location = new Point(175, 285);
+        butAnalogRemove.Name = "butAnalogRemove";
+        butAnalogRemove.Size = new Size(34, 25);
+        butAnalogRemove.TabIndex = 2;
+        butAnalogRemove.Text = "?";
+        butAnalogRemove.UseVisualStyleBackColor = true;
+        butAnalogRemove.Click += butAnalogRemove_Click;
+        lstAnalogMap.Font = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
+        lstAnalogMap.FormattingEnabled = true;
+        lstAnalogMap.Location = new Point(160, 44);
+        lstAnalogMap.Name = "lstAnalogMap";
+        lstAnalogMap.ScrollAlwaysVisible = true;
+        lstAnalogMap.SelectionMode = SelectionMode.MultiExtended;
+        lstAnalogMap.Size = new Size(144, 225);
+        lstAnalogMap.TabIndex = 1;
+        lstAnalogNA.Font = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
+        lstAnalogNA.FormattingEnabled = true;
+        lstAnalogNA.Items.AddRange([
+            "Secondary Voltage",
+            "Voltage w Correction",
+            "Current",
+            "kW",
+            "kVAr",
+            "kVA",
+            "Power Factor",
+            "Phase Angle",
+            "Neutral Current",
+            "Line Frequency",
+            "Ambient Temperature",
+            "Indoor Temperature",
+            "Number of Operations",
+            "Op-Dly Pending Timer",
+            "Anti-Oscillate Timer",
+            "Discharge Timer",
+            "Firmware Version"
+        ]);
+        lstAnalogNA.Location = new Point(FUSE, 44);
+        lstAnalogNA.Name = "lstAnalogNA";
+        lstAnalogNA.ScrollAlwaysVisible = true;
+        lstAnalogNA.SelectionMode = SelectionMode.MultiExtended;
+        lstAnalogNA.Size = new Size(144, 225);
+        lstAnalogNA.TabIndex = 0;
+        lblNA.AutoSize = true;
+        lblNA.Font = new Font("Microsoft Sans Serif", 9.75f, FontStyle.Regular, GraphicsUnit.Point, 0);
+        lblNA.ForeColor = Color.Red;
+        lblNA.Location = new Point(MAX_DNP_BINARY, 17);
+        lblNA.Name = "lblNA";
+        lblNA.Size = new Size(235, 16);
+        lblNA.TabIndex = 5;
+        lblNA.Text = "SCADA not available for VAR-Min VT2";
+        lblNA.Visible = false;
+        gbxDeadband.Controls.Add(flxDeadband);
+        gbxDeadband.Font = new Font("Microsoft Sans Serif", 9.75f, FontStyle.Bold, GraphicsUnit.Point, 0);
+        gbxDeadband.ForeColor = Color.DarkRed;
+        gbxDeadband.Location = new Point(15, 15);
+        gbxDeadband.Name = "gbxDeadband";
+        gbxDeadband.Size = new Size(213, 324);
+        gbxDeadband.TabIndex = 0;
+        gbxDeadband.TabStop = false;
+        gbxDeadband.Text = "DNP Deadbands";
+        flxDeadband.ColumnInfo = resources.GetString("flxDeadband.ColumnInfo");
+        flxDeadband.Font = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
+        flxDeadband.Location = new Point(9, 29);
+        flxDeadband.Name = "flxDeadband";
+        flxDeadband.Rows.Count = 14;
+        flxDeadband.Rows.DefaultSize = 19;
+        flxDeadband.ScrollOptions = C1.Win.C1FlexGrid.ScrollFlags.DelayedScroll;
+        flxDeadband.Size = new Size(195, 277);
+        flxDeadband.StyleInfo = resources.GetString("flxDeadband.StyleInfo");
+        flxDeadband.TabIndex = 0;
+        flxDeadband.Leave += flxDeadband_Leave;
+        tmrStatus.Enabled = true;
+        tmrStatus.Interval = 1000;
+        tmrStatus.Tick += tmrStatus_Tick;
+        dlgOpen.FileName = "openFileDialog1";
+        tmrDraw.Interval = 500;
+        tmrDraw.Tick += tmrDraw_Tick;
+        AutoScaleDimensions = new SizeF(96f, 96f);
+        AutoScaleMode = AutoScaleMode.Dpi;
+        ClientSize = new Size(959, 575);
+        Controls.Add(tbcVArMin);
+        MaximizeBox = false;
+        Name = "frmVArMin";
+        Text = "VAr-Min";
+        FormClosing += frmVArMin_FormClosing;
+        Load += frmVArMin_Load;
+        DpiChanged += frmVArMin_DpiChanged;
+        tbcVArMin.ResumeLayout(false);
+        tabOverview.ResumeLayout(false);
+        gbxConnectedUnit.ResumeLayout(false);
+        gbxConnectedUnit.PerformLayout();
+        ((System.ComponentModel.ISupportInitialize)nudChangeTo).EndInit();
+        gbxWizard.ResumeLayout(false);
+        ((System.ComponentModel.ISupportInitialize)flxWizard).EndInit();
+        gbxAlgorithm.ResumeLayout(false);
+        ((System.ComponentModel.ISupportInitialize)flxAlgorithm).EndInit();
+        gbxElectrical.ResumeLayout(false);
+        ((System.ComponentModel.ISupportInitialize)flxElectrical).EndInit();
+        gbxTiming.ResumeLayout(false);
+        ((System.ComponentModel.ISupportInitialize)flxTiming).EndInit();
+        gbxRack.ResumeLayout(false);
+        ((System.ComponentModel.ISupportInitialize)flxRack).EndInit();
+        tabElectrical.ResumeLayout(false);
+        spcElectrical.Panel1.ResumeLayout(false);
+        spcElectrical.Panel2.ResumeLayout(false);
+        ((System.ComponentModel.ISupportInitialize)spcElectrical).EndInit();
+        spcElectrical.ResumeLayout(false);
+        gbxElectricalTab.ResumeLayout(false);
+        gbxTHD.ResumeLayout(false);
+        gbxTHD.PerformLayout();
+        ((System.ComponentModel.ISupportInitialize)nudTHD).EndInit();
+        gbx_dv.ResumeLayout(false);
+        gbx_dv.PerformLayout();
+        ((System.ComponentModel.ISupportInitialize)nudClose).EndInit();
+        ((System.ComponentModel.ISupportInitialize)nudOpen).EndInit();
+        gbxPower.ResumeLayout(false);
+        gbxPower.PerformLayout();
+        gbxCurrent.ResumeLayout(false);
+        gbxCurrent.PerformLayout();
+        gbxLPCS.ResumeLayout(false);
+        gbxLPCS.PerformLayout();
+        ((System.ComponentModel.ISupportInitialize)nudPhaseShift).EndInit();
+        ((System.ComponentModel.ISupportInitialize)nudSensorRatio).EndInit();
+        gbxCT.ResumeLayout(false);
+        gbxCT.PerformLayout();
+        ((System.ComponentModel.ISupportInitialize)nud_ctRatio).EndInit();
+        gbxVoltage.ResumeLayout(false);
+        gbxVoltage.PerformLayout();
+        gbxRackTab.ResumeLayout(false);
+        gbxTripping.ResumeLayout(false);
+        gbxTripping.PerformLayout();
+        gbxTransformer.ResumeLayout(false);
+        gbxTransformer.PerformLayout();
+        gbxFuseLoss.ResumeLayout(false);
+        gbxFuseLoss.PerformLayout();
+        ((System.ComponentModel.ISupportInitialize)nudThreshold).EndInit();
+        ((System.ComponentModel.ISupportInitialize)nudNeutral).EndInit();
+        groupBox1.ResumeLayout(false);
+        groupBox1.PerformLayout();
+        tabTiming.ResumeLayout(false);
+        spcTiming.Panel1.ResumeLayout(false);
+        spcTiming.Panel2.ResumeLayout(false);
+        ((System.ComponentModel.ISupportInitialize)spcTiming).EndInit();
+        spcTiming.ResumeLayout(false);
+        gbxTimingTab.ResumeLayout(false);
+        gbxDelay.ResumeLayout(false);
+        gbxDelay.PerformLayout();
+        ((System.ComponentModel.ISupportInitialize)nudCloseMult).EndInit();
+        ((System.ComponentModel.ISupportInitialize)nudOpenMult).EndInit();
+        ((System.ComponentModel.ISupportInitialize)nudCloseConst).EndInit();
+        ((System.ComponentModel.ISupportInitialize)nudOpenConst).EndInit();
+        gbxRelay.ResumeLayout(false);
+        gbxRelay.PerformLayout();
+        ((System.ComponentModel.ISupportInitialize)nudRelayFreq).EndInit();
+        ((System.ComponentModel.ISupportInitialize)nudRelayVolt).EndInit();
+        gbxSwitch.ResumeLayout(false);
+        gbxSwitch.PerformLayout();
+        ((System.ComponentModel.ISupportInitialize)nudOther).EndInit();
+        gbxAntiOsc.ResumeLayout(false);
+        gbxAntiOsc.PerformLayout();
+        gbxTemp.ResumeLayout(false);
+        gbxTemp.PerformLayout();
+        ((System.ComponentModel.ISupportInitialize)nudTemp).EndInit();
+        gbxRemote.ResumeLayout(false);
+        gbxRemote.PerformLayout();
+        ((System.ComponentModel.ISupportInitialize)nudFallback).EndInit();
+        gbxDischarge.ResumeLayout(false);
+        gbxDischarge.PerformLayout();
+        groupBox3.ResumeLayout(false);
+        gbxDates.ResumeLayout(false);
+        ((System.ComponentModel.ISupportInitialize)flxDates).EndInit();
+        tabAlgorithm.ResumeLayout(false);
+        spcAlgorithm.Panel1.ResumeLayout(false);
+        spcAlgorithm.Panel1.PerformLayout();
+        spcAlgorithm.Panel2.ResumeLayout(false);
+        ((System.ComponentModel.ISupportInitialize)spcAlgorithm).EndInit();
+        spcAlgorithm.ResumeLayout(false);
+        gbxAlgorithmTab.ResumeLayout(false);
+        gbxAlgorithmTab.PerformLayout();
+        gbxStepEdit.ResumeLayout(false);
+        gbxValue.ResumeLayout(false);
+        gbxValue.PerformLayout();
+        gbxFalse.ResumeLayout(false);
+        gbxFalse.PerformLayout();
+        gbxOperator.ResumeLayout(false);
+        gbxOperator.PerformLayout();
+        gbxTrue.ResumeLayout(false);
+        gbxTrue.PerformLayout();
+        gbxParm.ResumeLayout(false);
+        gbxParm.PerformLayout();
+        gbxClosed.ResumeLayout(false);
+        gbxClosed.PerformLayout();
+        gbxOpen.ResumeLayout(false);
+        gbxOpen.PerformLayout();
+        gbxWizardTab.ResumeLayout(false);
+        gbxWizardTab.PerformLayout();
+        ((System.ComponentModel.ISupportInitialize)picSensor).EndInit();
+        gbxFastTrip.ResumeLayout(false);
+        gbxFastTrip.PerformLayout();
+        gbxSensor.ResumeLayout(false);
+        gbxSensor.PerformLayout();
+        gbxValues.ResumeLayout(false);
+        gbxValues.PerformLayout();
+        ((System.ComponentModel.ISupportInitialize)nudTempOff).EndInit();
+        ((System.ComponentModel.ISupportInitialize)nudBankSize).EndInit();
+        ((System.ComponentModel.ISupportInitialize)nudTempOn).EndInit();
+        ((System.ComponentModel.ISupportInitialize)nudTimeOff).EndInit();
+        ((System.ComponentModel.ISupportInitialize)nudTimeOn).EndInit();
+        ((System.ComponentModel.ISupportInitialize)nudVoltUnder).EndInit();
+        ((System.ComponentModel.ISupportInitialize)nudVoltOver).EndInit();
+        ((System.ComponentModel.ISupportInitialize)nudCloseAt).EndInit();
+        gbxOveride.ResumeLayout(false);
+        gbxOveride.PerformLayout();
+        gbxControl.ResumeLayout(false);
+        gbxControl.PerformLayout();
+        tabSCADA.ResumeLayout(false);
+        pnlDNPMaps.ResumeLayout(false);
+        pnlDNPMaps.PerformLayout();
+        gbxDNP.ResumeLayout(false);
+        gbxDNP.PerformLayout();
+        ((System.ComponentModel.ISupportInitialize)nudRetryDly).EndInit();
+        ((System.ComponentModel.ISupportInitialize)nudNotifyDly).EndInit();
+        ((System.ComponentModel.ISupportInitialize)nudUnsolAddr).EndInit();
+        ((System.ComponentModel.ISupportInitialize)nudMinEvents).EndInit();
+        ((System.ComponentModel.ISupportInitialize)nudAIclass).EndInit();
+        ((System.ComponentModel.ISupportInitialize)nudBIclass).EndInit();
+        ((System.ComponentModel.ISupportInitialize)nudDNPAddr).EndInit();
+        gbxModbus.ResumeLayout(false);
+        gbxModbus.PerformLayout();
+        ((System.ComponentModel.ISupportInitialize)nudModbusAddr).EndInit();
+        gbxBinaryMap.ResumeLayout(false);
+        gbxBinaryMap.PerformLayout();
+        gbxAnalogMap.ResumeLayout(false);
+        gbxAnalogMap.PerformLayout();
+        gbxDeadband.ResumeLayout(false);
+        ((System.ComponentModel.ISupportInitialize)flxDeadband).EndInit();
+        ResumeLayout(false);
+    }
+}

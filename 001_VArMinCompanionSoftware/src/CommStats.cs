@@ -34,6 +34,11 @@ namespace VAr_Min_Companion_Software
             response_time_last.Reset();
         }
 
+        public long round_trip_latency_last_ms()
+        {
+            return response_time_sums[response_time_index];
+        }
+
         public long round_trip_latency_avg_ms()
         {
             if (response_time_count > 0) return response_time_sums.Sum() / response_time_count;

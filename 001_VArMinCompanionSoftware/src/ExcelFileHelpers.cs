@@ -6,7 +6,6 @@ using System.Linq;
 using System.Net.NetworkInformation;
 using System.Net.Sockets;
 using System.Windows.Forms;
-using static VAr_Min_Companion_Software.zRegister;
 using static System.Net.Mime.MediaTypeNames;
 using C1.Win.C1FlexGrid;
 using C1.Win.C1TrueDBGrid;

@@ -122,7 +122,7 @@ namespace VAr_Min_Companion_Software
         /// 0 is built from the rule codes before NEX and table 1 from those after it. step must be
         /// at least [2, 10, 6], because the clearing loop writes rows 0 to 9 of both tables.
         /// </summary>
-        public static void zBuildAlgorithm(hWizard wiz, ref int [,,] step)
+        public static void zBuildAlgorithm(global.hWizard wiz, ref int [,,] step)
         {
             int i;
             int a, b, c;

@@ -792,11 +792,11 @@ namespace VAr_Min_Companion_Software
             int num = 0;
             while (!streamReader.EndOfStream)
             {
-                string[] array = streamReader.ReadLine().Split(':');
-                if (array.Length == 2)
+                string[] fields = streamReader.ReadLine().Split(':');
+                if (fields.Length == 2)
                 {
-                    global.imp[num].desc = array[0].Trim();
-                    global.imp[num].value = array[1].Trim();
+                    global.imp[num].desc = fields[0].Trim();
+                    global.imp[num].value = fields[1].Trim();
                     num++;
                 }
             }

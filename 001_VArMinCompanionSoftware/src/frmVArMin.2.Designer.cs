@@ -14,14 +14,6 @@ namespace VAr_Min_Companion_Software {
         {
             if (disposing)
             {
-                if (appendDebugTimer != null)
-                {
-                    appendDebugTimer.Dispose();
-                }
-                foreach (SRec r in RecList)
-                {
-                    r.Dispose();
-                }
                 if (components != null)
                 {
                     components.Dispose();

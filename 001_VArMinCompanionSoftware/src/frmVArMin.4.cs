@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using static @global;
+using static VAr_Min_Companion_Software.@global;
 
 namespace VAr_Min_Companion_Software
 {

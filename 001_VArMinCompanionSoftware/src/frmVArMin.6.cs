@@ -4,15 +4,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using FTD2XX_NET;
-using VAr_Min_Companion_Software.Data;
-using VAr_Min_Companion_Software.Communication;
-using VAr_Min_Companion_Software.Helpers;
 using VAr_Min_Companion_Software.Infrastructure;
-using VAr_Min_Companion_Software.UI.Utils;
-using VAr_Min_Companion_Software.UI.Forms;
-using VAr_Min_Companion_Software.UI.Controls;
-using VAr_Min_Companion_Software.Badger;
-using VAr_Min_Companion_Software.ResLogger;
 using log4net;
 using log4net.Config;
 
@@ -485,8 +477,8 @@ namespace VAr_Min_Companion_Software
                     }
                     else
                     {
-                        communicate.zWritePasscode(Convert.ToInt32(txtPasscode.Text));
-                        communicate.zReadPasscode();
+                        communicate.zWritePasscode(Convert.ToInt32(txtPasscode.Text), false);
+                        communicate.zReadPasscode(false);
                         // The value read back must equal the one written. On a mismatch the box
                         // shows the device's current passcode.
                         if (communicate.passcode == passcode)

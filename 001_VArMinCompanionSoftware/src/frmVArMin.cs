@@ -144,7 +144,6 @@ namespace VAr_Min_Companion_Software {
         private bool                _sensorHooks;
 
         #region Controls
-        private System.ComponentModel.IContainer components;
         private System.Windows.Forms.TabControl tbcVArMin;
         private System.Windows.Forms.TabPage tabOverview;
         private System.Windows.Forms.TabPage tabElectrical;

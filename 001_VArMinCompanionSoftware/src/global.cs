@@ -204,6 +204,8 @@ namespace VAr_Min_Companion_Software
 
         public struct hWizard
         {
+            public enum CONTROLON { Current = 0, Time = 1, Temperature = 2, TimeTemp = 3, Voltage = 4, FastVoltage = 5 }
+            public enum CONTROLWITH { DayOfWeek = 1, Voltage = 2, VoltageDow = 3 }
             public int controlOn;
             public int controlWith;
             public double vOvride;
@@ -225,6 +227,8 @@ namespace VAr_Min_Companion_Software
 
         public struct hRack
         {
+            public enum SWITCH { Open = 1, Close = 2, Both = 3 }
+            public enum NEUT { Ct = 1, Pt = 2 }
             public int neutRatio;
             public int neutThresh;
             public int switchSense;

@@ -58,8 +58,15 @@ namespace VAr_Min_Companion_Software
             // Each DPI setup step has its own try, so one step throwing does not skip the rest or
             // stop the form from being built.
             try { this.PerformAutoScale(); log.Info("[DPI] frmVArMin(): Initial PerformAutoScale at 96 DPI baseline"); } catch { }
-            try { this.DpiChanged += new System.Windows.Forms.DpiChangedEventHandler(this.frmVArMin_DpiChanged); log.Info("[DPI] frmVArMin(): DpiChanged subscribed"); } catch { }
+            try { SubscribeDpiChanged(); log.Info("[DPI] frmVArMin(): DpiChanged subscribed"); } catch { }
             try { VAr_Min_Companion_Software.Infrastructure.DpiService.ConfigureDpi(this, log); log.Info("[DPI] frmVArMin(): DpiService.ConfigureDpi() hooked"); } catch { }
+        }
+
+        // A method of its own, so that where the runtime has no Form.DpiChanged only this call
+        // fails and the form still opens.
+        private void SubscribeDpiChanged()
+        {
+            this.DpiChanged += new System.Windows.Forms.DpiChangedEventHandler(this.frmVArMin_DpiChanged);
         }
 
         private float allScale = .90f;

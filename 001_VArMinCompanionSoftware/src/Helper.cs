@@ -53,7 +53,9 @@ namespace VAr_Min_Companion_Software
 
         public static string NetFrameworkUsing()
         {
-            FrameworkName fw = new FrameworkName(AppDomain.CurrentDomain.SetupInformation.TargetFrameworkName);
+            // Mono leaves TargetFrameworkName unset; the assembly's own TargetFramework attribute names the same.
+            FrameworkName fw = new FrameworkName(AppDomain.CurrentDomain.SetupInformation.TargetFrameworkName
+                ?? typeof(Helper).Assembly.GetCustomAttribute<TargetFrameworkAttribute>().FrameworkName);
             return fw.Version.ToString();
         }
 
@@ -425,6 +427,22 @@ namespace VAr_Min_Companion_Software
                     }
                 }
             }
+        }
+
+        //Sizes and adjusts width and height of a c1 flexgrid to match the column and row amount
+        public static void C1FlexGrid_fix(C1.Win.C1FlexGrid.C1FlexGrid grid, System.Drawing.Font font)
+        {
+            grid.Font = font;
+            grid.AutoSizeCols();
+            grid.AutoSizeRows();
+            grid.ExtendLastCol = true;
+            grid.Size = new System.Drawing.Size(grid.Width, grid.Rows.Count * grid.Rows.DefaultSize + 4);
+        }
+
+        //Applies the form's font to a c1 true db grid
+        public static void C1TrueDbGrid_fix(C1.Win.C1TrueDBGrid.C1TrueDBGrid grid, System.Drawing.Font font)
+        {
+            grid.Font = font;
         }
     }
 }

@@ -11,6 +11,60 @@ namespace VAr_Min_Companion_Software
     internal static class SupportZipHelpers
     {
         /// <summary>
+        /// Help > Save Support File: writes the zip at outputPath with the open log, both
+        /// databases and the settings file. Exceptions go to the caller, which reports them.
+        /// </summary>
+        internal static void WriteSupportZip(string outputPath)
+        {
+            // Ensure target directory (if any) exists
+            string targetDir = Path.GetDirectoryName(outputPath);
+            // The dialog can return a path in a folder that does not exist yet, so it is
+            // created before the zip is opened.
+            if (!Directory.Exists(targetDir))
+            {
+                Directory.CreateDirectory(targetDir);
+            }
+
+            using (ZipArchive zip = ZipFile.Open(outputPath, ZipArchiveMode.Create))
+            {
+                // Log file (best-effort, with retry)
+                string logPath = Helper.GetLogFileNameAndPath("RollingFileAppender");
+                if (File.Exists(logPath))
+                {
+                    // The current log file is still held open by the running logger, so it
+                    // goes through the helper with three attempts instead of
+                    // CreateEntryFromFile.
+                    SupportZipHelpers.SafeAddOpenLogFileToZip(zip, logPath, Path.GetFileName(logPath), 3);
+                }
+
+                // Databases
+                string startup = Application.StartupPath;
+                string varminMain = Path.Combine(startup, "varmin.accdb");
+                string varminTrend = Path.Combine(startup, "vartrend.accdb");
+
+                // Each item is added only if it exists, so a missing file just leaves it
+                // out. An exception while adding a file ends the whole bundle in the caller's
+                // catch.
+                if (File.Exists(varminMain))
+                {
+                    zip.CreateEntryFromFile(varminMain, "varmin.accdb");
+                }
+
+                if (File.Exists(varminTrend))
+                {
+                    zip.CreateEntryFromFile(varminTrend, "vartrend.accdb");
+                }
+
+                // Settings.settings from user AppData
+                string settingsPath = Path.Combine(Application.UserAppDataPath, "Settings.settings");
+                if (File.Exists(settingsPath))
+                {
+                    zip.CreateEntryFromFile(settingsPath, "Settings.settings");
+                }
+            }
+        }
+
+        /// <summary>
         /// Only IOException, which includes a missing file, is retried, after waits of 100 ms and
         /// then 200 ms; other exceptions leave the method. A maxRetries of 0 or less goes straight
         /// to the copy fallback.

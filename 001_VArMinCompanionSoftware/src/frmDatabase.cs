@@ -113,20 +113,11 @@ namespace VAr_Min_Companion_Software
             {
                 // Reapplies grid fonts and sizes whenever the form moves to a monitor with a
                 // different DPI.
-                DpiChanged += delegate (object _, DpiChangedEventArgs e)
-                {
-                    try
-                    {
-                        log.Info($"[DPI] frmDatabase_DpiChanged: old={e.DeviceDpiOld}, new={e.DeviceDpiNew}");
-                    }
-                    catch
-                    {
-                    }
-                    ApplyDpiAwareLayout();
-                };
+                SubscribeDpiChanged();
             }
-            catch
+            catch (Exception ex)
             {
+                log.Warn("[DPI] frmDatabase(): DpiChanged subscription failed: " + ex.Message);
             }
             try
             {
@@ -136,6 +127,23 @@ namespace VAr_Min_Companion_Software
             catch
             {
             }
+        }
+
+        // A method of its own, so that where the runtime has no Form.DpiChanged only this call
+        // fails and the form still opens.
+        private void SubscribeDpiChanged()
+        {
+            DpiChanged += delegate (object _, DpiChangedEventArgs e)
+            {
+                try
+                {
+                    log.Info($"[DPI] frmDatabase_DpiChanged: old={e.DeviceDpiOld}, new={e.DeviceDpiNew}");
+                }
+                catch
+                {
+                }
+                ApplyDpiAwareLayout();
+            };
         }
 
         /// <summary>
@@ -927,10 +935,6 @@ namespace VAr_Min_Companion_Software
             // A holiday line without four fields ends the list with month 0, the end marker.
             for (int l = 0; l < holidayCount; l++)
             {
-                if (streamReader.EndOfStream)
-                {
-                    continue;
-                }
                 string text2 = "Holiday ";
                 if (l <= 9)
                 {

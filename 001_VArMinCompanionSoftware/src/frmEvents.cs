@@ -29,9 +29,16 @@ namespace VAr_Min_Companion_Software
             AutoScaleMode = AutoScaleMode.Dpi;
             this.AutoScaleDimensions = new SizeF(96F, 96F);
             try { this.PerformAutoScale(); log.Info("[DPI] frmEvents(): Initial PerformAutoScale at 96 DPI baseline"); } catch { }
-            try { this.DpiChanged += (s, e) => { try { log.Info($"[DPI] frmEvents_DpiChanged: old={e.DeviceDpiOld}, new={e.DeviceDpiNew}"); } catch { } ApplyDpiAwareLayout(); }; } catch { }
+            try { SubscribeDpiChanged(); } catch (Exception ex) { log.Warn("[DPI] frmEvents(): DpiChanged subscription failed: " + ex.Message); }
             try { VAr_Min_Companion_Software.Infrastructure.DpiService.ConfigureDpi(this, log); log.Info("[DPI] frmEvents(): DpiService.ConfigureDpi() hooked"); } catch { }
 
+        }
+
+        // A method of its own, so that where the runtime has no Form.DpiChanged only this call
+        // fails and the form still opens.
+        private void SubscribeDpiChanged()
+        {
+            this.DpiChanged += (s, e) => { try { log.Info($"[DPI] frmEvents_DpiChanged: old={e.DeviceDpiOld}, new={e.DeviceDpiNew}"); } catch { } ApplyDpiAwareLayout(); };
         }
 
         /// <summary>
@@ -50,6 +57,7 @@ namespace VAr_Min_Companion_Software
 
         private void frmEvents_Load(object sender, EventArgs e)
         {
+            ButInput_OperationsExportToExcel.Enabled = false; // Disabled until grid has data
             zFillCombo();
             flxEvent.AllowSorting = AllowSortingEnum.None; // turn off grid sorting
             // Only warns. If the connected unit is missing, zFillCombo finds no match and leaves
@@ -86,8 +94,6 @@ namespace VAr_Min_Companion_Software
             // Until this is set, the TextChanged fired by setting SelectedIndex in zFillCombo does
             // not redraw the grid, so Load alone decides when events are first shown.
             started = true;
-
-            ButInput_OperationsExportToExcel.Enabled = false; // Disabled until grid has data
         }
 
         public void zStoreEvents()

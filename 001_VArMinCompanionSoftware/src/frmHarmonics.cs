@@ -48,14 +48,21 @@ namespace VAr_Min_Companion_Software
 			try { this.PerformAutoScale(); log.Info("[DPI] frmHarmonics(): Initial PerformAutoScale at 96 DPI baseline"); } catch { }
 			try
 			{
-				// The log call has its own try, so a logging error still lets the layout be
-				// reapplied.
-				DpiChanged += (s, e) => { try { log.Info($"[DPI] frmHarmonics_DpiChanged: old={e.DeviceDpiOld}, new={e.DeviceDpiNew}"); } catch { } ApplyDpiAwareLayout(); };
+				SubscribeDpiChanged();
 			}
-			catch { }
+			catch (Exception ex) { log.Warn("[DPI] frmHarmonics(): DpiChanged subscription failed: " + ex.Message); }
 			// Connect DpiService for global diagnostics and tidy-up
 			try { DpiService.ConfigureDpi(this, log); log.Info("[DPI] frmHarmonics(): DpiService.ConfigureDpi() hooked"); } catch { }
 		
+		}
+
+		// A method of its own, so that where the runtime has no Form.DpiChanged only this call
+		// fails and the form still opens.
+		private void SubscribeDpiChanged()
+		{
+			// The log call has its own try, so a logging error still lets the layout be
+			// reapplied.
+			DpiChanged += (s, e) => { try { log.Info($"[DPI] frmHarmonics_DpiChanged: old={e.DeviceDpiOld}, new={e.DeviceDpiNew}"); } catch { } ApplyDpiAwareLayout(); };
 		}
 
 		private void butRead_Click(object sender, System.EventArgs e)

@@ -46,8 +46,10 @@ namespace VAr_Min_Companion_Software
             {
                 int td = communicate.trend_dates;
                 flxDates.Rows.Count = td + 1;
-                // This finds the slot whose day of month is today's, to start the walk from.
-                for (int i = 0; i < td; i++)
+                // This finds the slot whose day of month is today's, to start the walk from; the
+                // last slot when there is none.
+                td = td - 1;
+                for (int i = 0; i < communicate.trend_dates; i++)
                 {
                     if(communicate.trend_date[i].Day == day)
                     {

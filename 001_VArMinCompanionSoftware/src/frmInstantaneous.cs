@@ -153,17 +153,9 @@ namespace VAr_Min_Companion_Software
 			// Subscribe to DPI change events for cross-monitor handling
 			try
 			{
-				this.DpiChanged += (s, e) =>
-				{
-					try
-					{
-						log.Info($"[DPI] frmInstantaneous_DpiChanged: old={e.DeviceDpiOld}, new={e.DeviceDpiNew}");
-					}
-					catch { }
-					ApplyDpiAwareLayout();
-				};
+				SubscribeDpiChanged();
 			}
-			catch { }
+			catch (Exception ex) { log.Warn("[DPI] frmInstantaneous(): DpiChanged subscription failed: " + ex.Message); }
 
 			// Configure Hi‑DPI behavior via DpiService
 			try
@@ -172,6 +164,21 @@ namespace VAr_Min_Companion_Software
 				log.Info("[DPI] frmInstantaneous(): DpiService.ConfigureDpi() hooked");
 			}
 			catch { }
+		}
+
+		// A method of its own, so that where the runtime has no Form.DpiChanged only this call
+		// fails and the form still opens.
+		private void SubscribeDpiChanged()
+		{
+			this.DpiChanged += (s, e) =>
+			{
+				try
+				{
+					log.Info($"[DPI] frmInstantaneous_DpiChanged: old={e.DeviceDpiOld}, new={e.DeviceDpiNew}");
+				}
+				catch { }
+				ApplyDpiAwareLayout();
+			};
 		}
 
 		/// <summary>

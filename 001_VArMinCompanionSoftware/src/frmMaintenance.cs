@@ -30,19 +30,26 @@ namespace VAr_Min_Companion_Software
             catch { }
             try
             {
-                this.DpiChanged += (s, e) =>
-                {
-                    try { log.Info(string.Format("[DPI] frmMaintenance_DpiChanged: old={0}, new={1}", e.DeviceDpiOld, e.DeviceDpiNew)); } catch { }
-                    ApplyDpiAwareLayout();
-                };
+                SubscribeDpiChanged();
             }
-            catch { }
+            catch (Exception ex) { log.Warn("[DPI] frmMaintenance(): DpiChanged subscription failed: " + ex.Message); }
             try
             {
                 VAr_Min_Companion_Software.Infrastructure.DpiService.ConfigureDpi(this, log);
                 log.Info("[DPI] frmMaintenance(): DpiService.ConfigureDpi() hooked");
             }
             catch { }
+        }
+
+        // A method of its own, so that where the runtime has no Form.DpiChanged only this call
+        // fails and the form still opens.
+        private void SubscribeDpiChanged()
+        {
+            this.DpiChanged += (s, e) =>
+            {
+                try { log.Info(string.Format("[DPI] frmMaintenance_DpiChanged: old={0}, new={1}", e.DeviceDpiOld, e.DeviceDpiNew)); } catch { }
+                ApplyDpiAwareLayout();
+            };
         }
         public void ApplyDpiAwareLayout()
         {

@@ -228,15 +228,9 @@ namespace VAr_Min_Companion_Software
             catch { }
             try
             {
-                DpiChanged += (object s, System.Windows.Forms.DpiChangedEventArgs e) =>
-                {
-                    try { log.Info(string.Format("[DPI] frmSimulator_DpiChanged: old={0}, new={1}",
-                        e.DeviceDpiOld, e.DeviceDpiNew)); } catch { }
-                    ApplyDpiAwareLayout();
-                    ApplyRadioButtonDpi();
-                };
+                SubscribeDpiChanged();
             }
-            catch { }
+            catch (Exception ex) { log.Warn("[DPI] frmSimulator(): DpiChanged subscription failed: " + ex.Message); }
             try
             {
                 VAr_Min_Companion_Software.Infrastructure.DpiService.ConfigureDpi(this, log);
@@ -273,6 +267,19 @@ namespace VAr_Min_Companion_Software
         }
 
 
+
+        // A method of its own, so that where the runtime has no Form.DpiChanged only this call
+        // fails and the form still opens.
+        private void SubscribeDpiChanged()
+        {
+            DpiChanged += (object s, System.Windows.Forms.DpiChangedEventArgs e) =>
+            {
+                try { log.Info(string.Format("[DPI] frmSimulator_DpiChanged: old={0}, new={1}",
+                    e.DeviceDpiOld, e.DeviceDpiNew)); } catch { }
+                ApplyDpiAwareLayout();
+                ApplyRadioButtonDpi();
+            };
+        }
 
         /// <summary>
         /// Copies the form's DPI-scaled font to the readout labels and radio buttons after a DPI
@@ -2422,7 +2429,7 @@ namespace VAr_Min_Companion_Software
             Font f;
 
             // Scale by DPI so text looks equally sized on screens with different scaling
-            float dpiSF = (DeviceDpi / 96f) * 0.8f; // physical size * 80% of size
+            float dpiSF = (VAr_Min_Companion_Software.Infrastructure.DpiService.SafeDeviceDpi(this) / 96f) * 0.8f; // physical size * 80% of size
             // At 144 DPI the factor is 1.5 * 0.8 = 1.2, so an 8 pt label draws at 9.6 pt.
             float scaledSize = size * dpiSF;
 

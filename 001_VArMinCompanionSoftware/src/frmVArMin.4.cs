@@ -172,7 +172,7 @@ namespace VAr_Min_Companion_Software
                     dBase.dbGetDeadbands(unitID, ref lxDeadband);
                     dBase.dbGetAnalogs(unitID, ref lxAnalog);
                     dBase.dbGetBinaries(unitID, ref lxBinary);
-                    dBase.dbGetVArMinInfo(unitID, ref primaryKVprecision, ref secondaryVprecision, ref tailStr);
+                    dBase.dbGetVArMinInfo(id, ref primaryKVprecision, ref secondaryVprecision, ref tailStr);
                     Text = "Database VAr-Min " + model + ": ID " + id.ToString();
                     tss3.Text = tailStr;
                     lblVersion.Text = "Database Configuration Firmware Version: " + lxID.version.ToString();

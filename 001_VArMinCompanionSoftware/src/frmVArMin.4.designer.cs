@@ -119,7 +119,6 @@ partial class frmVArMin
         Text = "VAr-Min";
         FormClosing += frmVArMin_FormClosing;
         Load += frmVArMin_Load;
-        DpiChanged += frmVArMin_DpiChanged;
         tbcVArMin.ResumeLayout(false);
         tabOverview.ResumeLayout(false);
         gbxConnectedUnit.ResumeLayout(false);

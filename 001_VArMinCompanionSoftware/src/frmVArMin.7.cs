@@ -38,9 +38,9 @@ namespace VAr_Min_Companion_Software
 
                 if ((xi & NEWER_UNIT) != 0)
                 {
-                    if (MessageBox.Show("The version of the connected unit is later than this configuration.  Continue?", "Version Discrepancy", MessageBoxButtons.YesNo) != DialogResult.Yes) return;
+                    if (MessageBox.Show("The version of the connected unit is later than this configuration.  Continue?", "Version Discrepancy", MessageBoxButtons.YesNo) != DialogResult.Yes) { global.comBusy = false; return; }
                 }
-                else if ((xi & OLDER_UNIT) != 0 && (MessageBox.Show("The version of the connected unit is earlier than this configuration.  Continue?", "Version Discrepancy", MessageBoxButtons.YesNo) != DialogResult.Yes)) return;
+                else if ((xi & OLDER_UNIT) != 0 && (MessageBox.Show("The version of the connected unit is earlier than this configuration.  Continue?", "Version Discrepancy", MessageBoxButtons.YesNo) != DialogResult.Yes)) { global.comBusy = false; return; }
                 // Masks with NEWER_UNIT - 1 so the version flags are not read as sections to send.
                 // If NEWER_UNIT is a single bit, this clears that bit and every bit above it.
                 xi &= (NEWER_UNIT - 1);

@@ -696,16 +696,23 @@ namespace VAr_Min_Companion_Software
                     // DPI change safety
                     try
                     {
-                        this.DpiChanged += (s, e) =>
-                        {
-                            try { zDrawBank(); } catch { }
-                        };
+                        SubscribeDrawBankDpiChanged();
                     }
                     catch { }
                     _sensorHooks = true;
                 }
                 catch { }
             }
+        }
+
+        // A method of its own, so that where the runtime has no Form.DpiChanged only this call
+        // fails and the wizard still loads.
+        private void SubscribeDrawBankDpiChanged()
+        {
+            this.DpiChanged += (s, e) =>
+            {
+                try { zDrawBank(); } catch { }
+            };
         }
 
         private void zShowWizardValues()

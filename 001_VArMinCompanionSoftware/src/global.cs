@@ -2558,6 +2558,11 @@ namespace VAr_Min_Companion_Software
             dBase.dbDeleteRecord("Timing", varmin_id);
             dBase.dbDeleteRecord("Wizard", varmin_id);
             dBase.dbDeleteRecord("Rack", varmin_id);
+            dBase.dbDeleteRecord("SCADA", varmin_id);
+            dBase.dbDeleteRecord("Deadband", varmin_id);
+            dBase.dbDeleteRecord("AI_Map", varmin_id);
+            dBase.dbDeleteRecord("BI_Map", varmin_id);
+            dBase.dbDeleteRecord("Event", varmin_id);
             zDeleteAlgorithm(varmin_id);
             zDeleteHolidays(varmin_id);
             return true;

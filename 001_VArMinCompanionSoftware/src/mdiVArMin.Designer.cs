@@ -756,7 +756,6 @@ namespace VAr_Min_Companion_Software
             this.Name = "mdiVArMin";
             this.Text = "VAr-Min Companion Software";
             this.Load += new System.EventHandler(this.mdiVArMin_Load);
-            this.DpiChanged += new System.Windows.Forms.DpiChangedEventHandler(this.mdiVArMin_DpiChanged);
             this.Resize += new System.EventHandler(this.mdiVArMin_Resize);
             this.mnuMDI.ResumeLayout(false);
             this.mnuMDI.PerformLayout();

@@ -94,7 +94,7 @@ namespace VAr_Min_Companion_Software
         // MDI container specific DPI logging/hooks (optional but helpful)
         try
         {
-            this.DpiChanged += mdiVArMin_DpiChanged;
+            SubscribeDpiChanged();
             log.Info("[DPI] mdiVArMin(): DpiChanged subscribed");
         }
         catch
@@ -281,6 +281,7 @@ namespace VAr_Min_Companion_Software
             {
                 this.toolStrip_cboVArMin.Items.Add(dBase.varmin[i].unit_id.ToString() + " - " + dBase.varmin[i].location);
             }
+            this.toolStrip_cboVArMin.Items.Add("Cancel");
             // Selecting index 0 raises SelectedIndexChanged with "Select Unit", which the handler
             // ignores, so filling the list opens no window.
             this.toolStrip_cboVArMin.SelectedIndex = 0;
@@ -292,13 +293,11 @@ namespace VAr_Min_Companion_Software
                 this.toolStrip_cboVArMin.Visible = false;
                 return;
             }
-            if (this.toolStrip_cboVArMin.Text != "Select Unit")
+            if (this.toolStrip_cboVArMin.Text != "Select Unit" && this.toolStrip_cboVArMin.SelectedIndex >= 0)
             {
-                // SelectedIndex is used directly as the dBase.varmin index. That only works
-                // because the Click handler has already dropped the leading "Select Unit" entry,
-                // so any change to the item list must keep combo index i pointing at
-                // dBase.varmin[i].
-                global.id_xfer = dBase.varmin[this.toolStrip_cboVArMin.SelectedIndex].unit_id;
+                // The units follow "Select Unit" while it is in the list (Mono raises no Click for
+                // this combo, so it stays) and start at index 0 once the Click handler dropped it.
+                global.id_xfer = dBase.varmin[this.toolStrip_cboVArMin.SelectedIndex - this.toolStrip_cboVArMin.Items.IndexOf("Select Unit") - 1].unit_id;
                 global.new_config = false;
                 frmVArMin f = new frmVArMin();
                 f.MdiParent = this;
@@ -750,12 +749,11 @@ namespace VAr_Min_Companion_Software
         {
             if (this.toolStrip_cboVArMin.Items.IndexOf("Select Unit") == 0)
             {
-                // Removing "Select Unit" from index 0 and adding "Cancel" at the end shifts every
-                // unit entry down by one. After this first click, combo index i is position i in
-                // dBase.varmin, and "Cancel" sits at index varminCount. The IndexOf check makes
-                // the shift happen only once per fill.
+                // Removing "Select Unit" from index 0 shifts every unit entry down by one. After
+                // this first click, combo index i is position i in dBase.varmin, and "Cancel"
+                // (added by Open) sits at index varminCount. The IndexOf check makes the shift
+                // happen only once per fill.
                 this.toolStrip_cboVArMin.Items.RemoveAt(0);
-                this.toolStrip_cboVArMin.Items.Add("Cancel");
             }
         }
 
@@ -957,11 +955,15 @@ namespace VAr_Min_Companion_Software
             int i = s.IndexOf("AppData");
             // Builds the VirtualStore folder under the user profile, where Windows redirects
             // writes that a non-elevated process makes into Program Files (x86). The profile root
-            // is the part of UserAppDataPath before "AppData".
-            s = s.Substring(0, i) + "\\Appdata\\Local\\VirtualStore\\Program Files (x86)\\VAr-Min Companion Software";
+            // is the part of UserAppDataPath before "AppData". Where that path has no "AppData"
+            // (not Windows), the application data folder itself is shown.
+            if (i >= 0)
+            {
+                s = s.Substring(0, i) + "\\Appdata\\Local\\VirtualStore\\Program Files (x86)\\VAr-Min Companion Software";
+            }
             if (MessageBox.Show(s + "\n\n     Open this folder?", "Application Path", MessageBoxButtons.YesNo) == DialogResult.Yes)
             {
-                System.Diagnostics.Process.Start(s);
+                openFolder(s, "Application Path");
             }
         }
 
@@ -970,7 +972,22 @@ namespace VAr_Min_Companion_Software
             String s = Application.StartupPath;
             if (MessageBox.Show(s + "\n\n     Open this folder?", "Startup Path", MessageBoxButtons.YesNo) == DialogResult.Yes)
             {
-                System.Diagnostics.Process.Start(s);
+                openFolder(s, "Startup Path");
+            }
+        }
+
+        // Opens a folder with the desktop's file browser. Where there is none (or it fails), the
+        // user is told so instead of the exception leaving the menu handler.
+        private void openFolder(string path, string title)
+        {
+            try
+            {
+                System.Diagnostics.Process.Start(path);
+            }
+            catch (Exception ex)
+            {
+                log.Error("Could not open folder {" + path + "}: " + ex.Message);
+                MessageBox.Show("Could not open the folder\n" + path + "\n\n" + ex.Message, title);
             }
         }
 
@@ -1173,7 +1190,7 @@ namespace VAr_Min_Companion_Software
             string path = Helper.GetLogFilePath("RollingFileAppender");
             if (MessageBox.Show(fileName + "\n\n     Open this folder?", "Log Path", MessageBoxButtons.YesNo) == DialogResult.Yes)
             {
-                System.Diagnostics.Process.Start(path);
+                openFolder(path, "Log Path");
             }
         }
 
@@ -1206,52 +1223,7 @@ namespace VAr_Min_Companion_Software
 
                 try
                 {
-                    // Ensure target directory (if any) exists
-                    string targetDir = Path.GetDirectoryName(outputPath);
-                    // The dialog can return a path in a folder that does not exist yet, so it is
-                    // created before the zip is opened.
-                    if (!Directory.Exists(targetDir))
-                    {
-                        Directory.CreateDirectory(targetDir);
-                    }
-
-                    using (ZipArchive zip = ZipFile.Open(outputPath, ZipArchiveMode.Create))
-                    {
-                        // Log file (best-effort, with retry)
-                        string logPath = Helper.GetLogFileNameAndPath("RollingFileAppender");
-                        if (File.Exists(logPath))
-                        {
-                            // The current log file is still held open by the running logger, so it
-                            // goes through the helper with three attempts instead of
-                            // CreateEntryFromFile.
-                            SupportZipHelpers.SafeAddOpenLogFileToZip(zip, logPath, Path.GetFileName(logPath), 3);
-                        }
-
-                        // Databases
-                        string startup = Application.StartupPath;
-                        string varminMain = Path.Combine(startup, "varmin.accdb");
-                        string varminTrend = Path.Combine(startup, "vartrend.accdb");
-
-                        // Each item is added only if it exists, so a missing file just leaves it
-                        // out. An exception while adding a file ends the whole bundle in the catch
-                        // below.
-                        if (File.Exists(varminMain))
-                        {
-                            zip.CreateEntryFromFile(varminMain, "varmin.accdb");
-                        }
-
-                        if (File.Exists(varminTrend))
-                        {
-                            zip.CreateEntryFromFile(varminTrend, "vartrend.accdb");
-                        }
-
-                        // Settings.settings from user AppData
-                        string settingsPath = Path.Combine(Application.UserAppDataPath, "Settings.settings");
-                        if (File.Exists(settingsPath))
-                        {
-                            zip.CreateEntryFromFile(settingsPath, "Settings.settings");
-                        }
-                    }
+                    SupportZipHelpers.WriteSupportZip(outputPath);
 
                     log.Info("Support file created at {" + outputPath + "}");
                     MessageBox.Show("Support file created:\n" + outputPath,
@@ -1269,6 +1241,13 @@ namespace VAr_Min_Companion_Software
                 }
             }
         }
+        // A method of its own: where the runtime has no Form.DpiChanged, only this call fails
+        // (and the constructor logs it), not the constructor.
+        private void SubscribeDpiChanged()
+        {
+            this.DpiChanged += mdiVArMin_DpiChanged;
+        }
+
         /// <summary>
         /// Logging only. Any exception is swallowed so a DPI change cannot fault the form.
         /// </summary>

@@ -30,7 +30,8 @@ namespace VAr_Min_Companion_Software
                 }
                 else
                 {
-                    fText = "No TCP Connection";
+                    // mdiVArMin's start tests this text for "No VAr-Min".
+                    fText = "No VAr-Min";
                     return false;
                 }
             }

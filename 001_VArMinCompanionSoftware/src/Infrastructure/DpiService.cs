@@ -46,24 +46,36 @@ namespace VAr_Min_Companion_Software.Infrastructure
                 try
                 {
                     // This has its own try, so the Shown handler attached above stays in place if
-                    // this subscription throws.
-                    form.DpiChanged += (s, e) =>
-                    {
-                        float oldDpi = e.DeviceDpiOld;
-                        float newDpi = e.DeviceDpiNew;
-                        // Math.Max prevents division by zero when the old DPI reads 0. For
-                        // example, going from 96 to 144 DPI gives 1.500.
-                        float factor = newDpi / Math.Max(1f, oldDpi);
-                        try { log.Info($"[DPI] DpiChanged: {form.Name}. old={oldDpi}, new={newDpi}, factor={factor:F3}."); } catch { }
-                        SafePostAdjust(form, log, "DpiChanged");
-                    };
+                    // this subscription throws (as it does where the runtime has no DpiChanged).
+                    SubscribeDpiChanged(form, log);
                 }
-                catch { }
+                catch (Exception ex)
+                {
+                    try { log.Warn("[DPI] ConfigureDpi(): DpiChanged subscription failed for " + form.Name + ": " + ex.Message); } catch { }
+                }
             }
             catch (Exception ex)
             {
                 try { log.Warn("[DPI] ConfigureDpi() failed: " + ex.Message); } catch { }
             }
+        }
+
+        /// <summary>
+        /// Kept apart from ConfigureDpi: a runtime without Form.DpiChanged fails this method as a
+        /// whole when it is first called, and ConfigureDpi goes on.
+        /// </summary>
+        private static void SubscribeDpiChanged(Form form, ILog log)
+        {
+            form.DpiChanged += (s, e) =>
+            {
+                float oldDpi = e.DeviceDpiOld;
+                float newDpi = e.DeviceDpiNew;
+                // Math.Max prevents division by zero when the old DPI reads 0. For
+                // example, going from 96 to 144 DPI gives 1.500.
+                float factor = newDpi / Math.Max(1f, oldDpi);
+                try { log.Info($"[DPI] DpiChanged: {form.Name}. old={oldDpi}, new={newDpi}, factor={factor:F3}."); } catch { }
+                SafePostAdjust(form, log, "DpiChanged");
+            };
         }
 
         /// <summary>
@@ -82,9 +94,15 @@ namespace VAr_Min_Companion_Software.Infrastructure
         /// </summary>
         public static float SafeDeviceDpi(Form form)
         {
-            // Falling back to 96 makes the factor 1.0, so scaling has no effect.
-            try { return form.DeviceDpi; }
+            // Falling back to 96 makes the factor 1.0, so scaling has no effect. This is also the
+            // value where the runtime has no Control.DeviceDpi.
+            try { return DeviceDpi(form); }
             catch { return 96f; }
+        }
+
+        private static float DeviceDpi(Form form)
+        {
+            return form.DeviceDpi;
         }
 
         /// <summary>

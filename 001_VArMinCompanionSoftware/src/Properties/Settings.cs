@@ -127,7 +127,7 @@ namespace VAr_Min_Companion_Software.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        [global::System.Configuration.DefaultSettingValueAttribute("120")]
         public int sim_op_delay_close
         {
             get { return ((int)(this["sim_op_delay_close"])); }
@@ -135,7 +135,7 @@ namespace VAr_Min_Companion_Software.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        [global::System.Configuration.DefaultSettingValueAttribute("7200")]
         public int sim_op_voltage_primary
         {
             get { return ((int)(this["sim_op_voltage_primary"])); }
@@ -143,7 +143,7 @@ namespace VAr_Min_Companion_Software.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        [global::System.Configuration.DefaultSettingValueAttribute("7")]
         public int sim_op_switch_op_time
         {
             get { return ((int)(this["sim_op_switch_op_time"])); }
@@ -183,7 +183,7 @@ namespace VAr_Min_Companion_Software.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        [global::System.Configuration.DefaultSettingValueAttribute("600")]
         public int sim_capVal
         {
             get { return ((int)(this["sim_capVal"])); }

@@ -1,0 +1,3 @@
+// log4net reads its configuration (the RollingFileAppender) from the program's .exe.config, and
+// re-reads it when that file changes.
+[assembly: log4net.Config.XmlConfigurator(Watch = true)]

@@ -1,0 +1,122 @@
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using VAr_Min_Companion_Software;
+using Xunit;
+
+namespace VArMin.Tests
+{
+    /// <summary>
+    /// Menu jobs of mdiVArMin: Configuration > New (frmNewConfig), Communication > TCP/IP Setup
+    /// (frmTCP) and the Simulator's control algorithm.
+    /// </summary>
+    [Collection("Program")]
+    public class MenuJobTests
+    {
+        [Fact]
+        public void NewConfigChoiceOpensNewConfigurationWithPreset()
+        {
+            using (var mdi = new mdiVArMin())
+            {
+                // The main window shown without its start-up (databases, link, polling).
+                mdi.Load -= (System.EventHandler)System.Delegate.CreateDelegate(typeof(System.EventHandler), mdi, "mdiVArMin_Load");
+                mdi.Show();
+                communicate.binary.threePh = false;
+                global.id_xfer = 0;
+                var f = new frmNewConfig();
+                f.MdiParent = mdi;
+                f.Show();
+                var list = (ListBox)f.Controls["lstConfig"];
+                list.SelectedIndex = list.Items.IndexOf("VAr-Min DT1 - Three Phase");
+                ((Button)f.Controls["butOK"]).PerformClick();
+
+                Assert.Equal(8.41, global.init_hxID);
+                Assert.Equal("4", global.init_hxRev);
+                Assert.True(communicate.binary.threePh);
+                Assert.True(global.new_config);
+                Assert.Equal(-1, global.id_xfer);
+                Assert.Contains(mdi.MdiChildren, c => c is frmVArMin);
+                Assert.DoesNotContain(mdi.MdiChildren, c => c is frmNewConfig);
+            }
+        }
+
+        [Fact]
+        public void TcpSetupRefusesBadPortAndSavesValidSettingsForNextConnect()
+        {
+            var s = VAr_Min_Companion_Software.Properties.Settings.Default;
+            bool useTcp = s.UseTCP;
+            string ip = s.IP_Addr;
+            int port = s.IP_Port, timeout = s.IP_Timeout;
+            try
+            {
+                var f = new frmTCP();
+                f.Show();
+                f.Controls["txtIP"].Text = "127.0.0.1";
+                f.Controls["txtPort"].Text = "70000";
+                ((Button)f.Controls["butSave"]).PerformClick();
+                Assert.Equal(port, s.IP_Port);
+                Assert.False(f.IsDisposed);
+                Assert.Contains("70000", f.Controls["lblMessage"].Text);
+
+                f.Controls["txtPort"].Text = "4123";
+                ((NumericUpDown)f.Controls["nudTimeout"]).Value = 1;
+                ((CheckBox)f.Controls["chkUseTCP"]).Checked = true;
+                ((Button)f.Controls["butSave"]).PerformClick();
+                Assert.True(f.IsDisposed);
+                Assert.Equal("127.0.0.1", s.IP_Addr);
+                Assert.Equal(4123, s.IP_Port);
+                Assert.True(s.UseTCP);
+
+                // Nothing listens there: the connect fails, but it was tried with the saved values.
+                tcp.zOpen();
+                Assert.Equal(4123, tcp.portn);
+                Assert.Equal(1000, tcp.waitn);
+            }
+            finally
+            {
+                s.UseTCP = useTcp;
+                s.IP_Addr = ip;
+                s.IP_Port = port;
+                s.IP_Timeout = timeout;
+                s.Save();
+            }
+        }
+
+        [Fact]
+        public void SimulatorAlgorithmClosesBankAfterDelayWhenKVArCrossesCloseLimit()
+        {
+            sim.zInitOperation();
+            var f = new frmSimulator();
+            try
+            {
+                MethodInfo step = typeof(frmSimulator).GetMethod("zAlgorithm", BindingFlags.NonPublic | BindingFlags.Instance);
+                sim.relaying = 0;
+                sim.kVArClose = 400;
+                sim.operation.delay_close = 3;
+                sim.zBuildAlgorithm(sim.CTL_KVAR, sim.WTH_NONE);
+                sim.capSwitch = sim.OPEN;
+                sim.control.pending_flag = 0;
+                sim.timer[sim.T_OP_DELAY] = 0;
+                sim.switchDrive = sim.DRIVE_OFF;
+
+                sim.kVAr = 390;
+                step.Invoke(f, null);
+                Assert.Equal(0, sim.control.pending_flag);
+
+                sim.kVAr = 410;
+                step.Invoke(f, null);
+                Assert.Equal(1, sim.control.pending_flag);
+                for (int i = 0; i < 2; i++) sim.zTimeOut();
+                Assert.Equal(sim.DRIVE_OFF, sim.switchDrive);
+                sim.zTimeOut();
+                Assert.Equal(sim.DRIVE_CLOSE, sim.switchDrive);
+            }
+            finally
+            {
+                f.Dispose();
+                sim.simActive = false;
+                sim.zInitOperation();
+            }
+        }
+    }
+}

@@ -76,7 +76,15 @@ namespace VAr_Min_Companion_Software
             // resets that field from the combo.
             if (global.valid_data)
             {
-                if (global.zReadEvents(false))
+                // Polling is held off for the read, as the other users of the link do.
+                while (global.comBusy == true)
+                {
+                    System.Threading.Thread.Sleep(2);
+                }
+                global.comBusy = true;
+                bool read = global.zReadEvents(false);
+                global.comBusy = false;
+                if (read)
                 {
                     zStoreEvents();
                     zShowEvents();

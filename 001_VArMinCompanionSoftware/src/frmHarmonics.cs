@@ -76,8 +76,15 @@ namespace VAr_Min_Companion_Software
 		/// </summary>
 		private void zRun()
 		{
+			// Polling is held off for the reads, as the other users of the link do.
+			while (global.comBusy == true)
+			{
+				System.Threading.Thread.Sleep(2);
+			}
+			global.comBusy = true;
 			bool voltageHarmonicReadOK = communicate.zReadVoltageHarmonicRegs(false);
 			bool currentHarmonicReadOK = communicate.zReadCurrentHarmonicRegs(false);
+			global.comBusy = false;
 			// If either read fails, nothing here changes, so the table and charts below redraw the
 			// last good values, or zeros before any good read.
 			if(voltageHarmonicReadOK & currentHarmonicReadOK)

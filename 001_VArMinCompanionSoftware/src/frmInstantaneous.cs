@@ -2281,7 +2281,14 @@ namespace VAr_Min_Companion_Software
 				case 17: communicate.control.reset = true; break;
 				case 18: communicate.control.clrLO = false; break;
 			}
+			// Polling is held off for the command, as the other users of the link do.
+			while(@global.comBusy == true)
+			{
+				Thread.Sleep(2);
+			}
+			@global.comBusy = true;
 			communicate.zForceCoil(bit, false);
+			@global.comBusy = false;
 			busy = false;
 		}
 
@@ -2318,6 +2325,12 @@ namespace VAr_Min_Companion_Software
 			}
 
 			busy = true;
+			// Polling is held off for the read and write, as the other users of the link do.
+			while(@global.comBusy == true)
+			{
+				Thread.Sleep(2);
+			}
+			@global.comBusy = true;
 			// Calibration registers are read first so the ratio multiplies the factor currently on
 			// the device. If the read fails, nothing is written and no message is shown.
 			if(communicate.zReadCalibrationRegs(false))
@@ -2390,6 +2403,7 @@ namespace VAr_Min_Companion_Software
 				// cannot read registers
 				log.Error("Failed to read calibration data from device");
 			}
+			@global.comBusy = false;
 
 			if(blank)
 			{

@@ -216,6 +216,7 @@ namespace VAr_Min_Companion_Software
             zPopulateAlgorithm();
             zPopulateRack();
             zPopulateScada();
+            zShowHolidaysValues();
             lblHolidays.Text = Convert.ToString(holidayCount);
             // Gives text such as "1 Holiday listed" or "3 Holidays listed". For zero, the number
             // is replaced entirely.

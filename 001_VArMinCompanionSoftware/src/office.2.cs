@@ -81,7 +81,7 @@ namespace VAr_Min_Companion_Software
 
                 // The version is written before the tables and fields are added, so a later
                 // failure still leaves the new number stored.
-                dBase.dbUpdateVersion(DB_VERSION);
+                if (dBase.dbGetDatabaseVersion() == 0) dBase.dbAddVersion(DB_VERSION); else dBase.dbUpdateVersion(DB_VERSION);
 
                 if (!zAddScadaTables()) return false;
                 if (!zAddNewFields()) return false;

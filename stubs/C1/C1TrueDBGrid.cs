@@ -33,6 +33,7 @@ namespace C1.Win.C1TrueDBGrid
         private readonly DataGridView view = new DataGridView();
         private object dataSource;
         private bool alternatingRows;
+        private object valueBeforeEdit;
 
         public C1TrueDBGrid()
         {
@@ -42,7 +43,12 @@ namespace C1.Win.C1TrueDBGrid
             view.AllowUserToResizeRows = false;
             view.MultiSelect = false;
             view.SelectionMode = DataGridViewSelectionMode.CellSelect;
-            view.CellEndEdit += (s, e) => AfterColEdit?.Invoke(this, new ColEventArgs(e.ColumnIndex));
+            // AfterColEdit follows an edit that changed the cell's value.
+            view.CellBeginEdit += (s, e) => valueBeforeEdit = view[e.ColumnIndex, e.RowIndex].Value;
+            view.CellEndEdit += (s, e) =>
+            {
+                if (!Equals(valueBeforeEdit, view[e.ColumnIndex, e.RowIndex].Value)) AfterColEdit?.Invoke(this, new ColEventArgs(e.ColumnIndex));
+            };
             view.KeyDown += View_KeyDown;
             Controls.Add(view);
         }

@@ -1,9 +1,11 @@
 // Stand-in for the FTDI D2XX .NET wrapper (FTD2XX_NET.FTDI). It presents one FT232R USB cable
 // whose EEPROM is held in memory for the life of the process. The cable's data channel is carried
 // over a loopback TCP connection to the device stand-in (stubs/VArMinDevice); its address comes
-// from the environment variable VARMIN_USB_DEVICE ("host:port", default 127.0.0.1:4000).
+// from the environment variable VARMIN_USB_DEVICE ("address:port", a loopback address; default
+// 127.0.0.1:4000).
 // Only the members the program uses (frmFTDI.cs, ftdi.cs) are here.
 using System;
+using System.Net;
 using System.Net.Sockets;
 
 namespace FTD2XX_NET
@@ -320,9 +322,13 @@ namespace FTD2XX_NET
             int colon = where.LastIndexOf(':');
             try
             {
+                // The wire reaches a unit on this machine only.
+                IPAddress ip = IPAddress.Parse(where.Substring(0, colon));
+                if (!IPAddress.IsLoopback(ip))
+                    return false;
                 channel = new TcpClient();
                 channel.NoDelay = true;
-                if (!channel.ConnectAsync(where.Substring(0, colon), int.Parse(where.Substring(colon + 1))).Wait(1000))
+                if (!channel.ConnectAsync(ip, int.Parse(where.Substring(colon + 1))).Wait(1000))
                 {
                     zDropChannel();
                     return false;

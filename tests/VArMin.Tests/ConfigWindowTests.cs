@@ -26,7 +26,7 @@ namespace VArMin.Tests
         readonly Answers answers = new Answers();
         readonly string dir = Path.Combine(Path.GetTempPath(), "varmin-cfg-" + Guid.NewGuid().ToString("N"));
         readonly string oldDir = Directory.GetCurrentDirectory();
-        readonly string image;
+        readonly string image = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "varmin.image");
         readonly bool useTcp = Settings.Default.UseTCP;
         readonly string ipAddr = Settings.Default.IP_Addr;
         readonly int ipPort = Settings.Default.IP_Port;
@@ -41,7 +41,6 @@ namespace VArMin.Tests
             office.zCreateDBs();
             dBase.dbInit(dir);
             office.zUpdateDB();
-            image = Path.Combine(dir, "varmin.image");
             global.tss3 = new ToolStripStatusLabel();
             // The main window shown without its start-up (Load: databases, link, polling), which
             // this fixture does itself.
@@ -50,9 +49,6 @@ namespace VArMin.Tests
             global.comBusy = true;   // no background polling in these tests
             global.connected = false;
             global.responding = false;
-            // The stand-in's unit, with an ID the window's Unit ID box can hold (0-9999).
-            File.WriteAllText(image, File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "varmin.image"))
-                .Replace("40017 l:10452", "40017 l:1452"));
         }
 
         public void Dispose()
@@ -189,8 +185,9 @@ namespace VArMin.Tests
         {
             Connect();
             Open(0);
-            Assert.Equal("Connected VAr-Min VX1: ID 1452", f.Text);
+            Assert.Equal("Connected VAr-Min VX1: ID " + unit.Register(40017), f.Text);
             Assert.Equal("7.2", Cell("flxElectrical", 1, 1));
+            Assert.Equal("4 Holidays listed", C<Label>("lblHolidays").Text);
 
             C<NumericUpDown>("nudChangeTo").Value = 1500;
             C<TextBox>("txtPasscode").Text = "1234";

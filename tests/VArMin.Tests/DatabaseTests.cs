@@ -85,7 +85,7 @@ namespace VArMin.Tests
         private static string CloseMessageBox(Action action)
         {
             string text = null;
-            var timer = new Timer { Interval = 50 };
+            var timer = new Timer { Interval = 10 };
             timer.Tick += (s, e) =>
             {
                 foreach (Form f in Application.OpenForms)
@@ -108,7 +108,6 @@ namespace VArMin.Tests
             form.Show();   // Load fills the grid
             return form;
         }
-
 
         [Fact]
         public void UnitWrittenByDBaseIsReadBackAfterDbInit()

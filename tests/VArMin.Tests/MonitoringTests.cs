@@ -64,6 +64,7 @@ namespace VArMin.Tests
             Settings.Default.IP_Port = ipPort;
             Settings.Default.xlFolder = xlFolder;
             Settings.Default.calVoltage = calVoltage;
+            Settings.Default.Save();   // the Instantaneous window saves its readings on closing
             Directory.SetCurrentDirectory(oldDir);
             try { Directory.Delete(dir, true); } catch (Exception) { }
         }

@@ -150,18 +150,8 @@ namespace VAr_Min_Companion_Software
             global.userOff = true;
         }
 
-        /// <summary>
-        /// The buttons that talk to a unit are usable only while one responds.
-        /// </summary>
         private void tmrStatus_Tick(object sender, EventArgs e)
         {
-            bool on = global.responding;
-            butSendParms.Enabled = on;
-            butSendParmsElec.Enabled = on;
-            butSendParmsTiming.Enabled = on;
-            butSendParmsAlg.Enabled = on;
-            butSendParmsScada.Enabled = on;
-            butRefresh.Enabled = on;
         }
 
         private void tmrDraw_Tick(object sender, EventArgs e)

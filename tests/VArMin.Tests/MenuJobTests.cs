@@ -37,6 +37,8 @@ namespace VArMin.Tests
                 Assert.Equal(-1, global.id_xfer);
                 Assert.Contains(mdi.MdiChildren, c => c is frmVArMin);
                 Assert.DoesNotContain(mdi.MdiChildren, c => c is frmNewConfig);
+                foreach (Form child in mdi.MdiChildren) child.Close();
+                Application.DoEvents();
             }
         }
 

@@ -15,7 +15,8 @@ namespace VAr_Min_Companion_Software
         {
             // Both calls must come before the first window is created.
             Application.EnableVisualStyles();
-            Application.SetCompatibleTextRenderingDefault(false);
+            // Mono draws no text in sunken-border labels with GDI text rendering, so it keeps GDI+.
+            Application.SetCompatibleTextRenderingDefault(Type.GetType("Mono.Runtime") != null);
             // Handlers are attached before Application.Run so that exceptions from the main form
             // reach them. UI-thread exceptions are logged and the message loop continues. For
             // other threads, the process still ends after logging.

@@ -52,7 +52,7 @@ namespace ADOX
 
         public void Append(object item, DataTypeEnum type = DataTypeEnum.adVarWChar, int definedSize = 0)
         {
-            Column column = item as Column ?? new Column { Name = Convert.ToString(item), Type = type, DefinedSize = definedSize };
+            Column column = item as Column ?? new Column { Name = Convert.ToString(item), Type = type };
             column.Table = table;
             if (table != null && table.Catalog != null)
             {
@@ -92,7 +92,6 @@ namespace ADOX
 
         public string Name { get; set; }
         public DataTypeEnum Type { get; set; }
-        public int DefinedSize { get; set; }
         public Catalog ParentCatalog { get; set; }
 
         public Properties Properties

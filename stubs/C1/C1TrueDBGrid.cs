@@ -22,8 +22,6 @@ namespace C1.Win.C1TrueDBGrid
 
     public class ColEventArgs : EventArgs
     {
-        public ColEventArgs(int colIndex) { ColIndex = colIndex; }
-        public int ColIndex { get; }
     }
 
     public delegate void ColEventHandler(object sender, ColEventArgs e);
@@ -47,7 +45,7 @@ namespace C1.Win.C1TrueDBGrid
             view.CellBeginEdit += (s, e) => valueBeforeEdit = view[e.ColumnIndex, e.RowIndex].Value;
             view.CellEndEdit += (s, e) =>
             {
-                if (!Equals(valueBeforeEdit, view[e.ColumnIndex, e.RowIndex].Value)) AfterColEdit?.Invoke(this, new ColEventArgs(e.ColumnIndex));
+                if (!Equals(valueBeforeEdit, view[e.ColumnIndex, e.RowIndex].Value)) AfterColEdit?.Invoke(this, new ColEventArgs());
             };
             view.KeyDown += View_KeyDown;
             Controls.Add(view);

@@ -77,14 +77,7 @@ namespace VAr_Min_Companion_Software
             if (global.valid_data)
             {
                 // Polling is held off for the read, as the other users of the link do.
-                while (global.comBusy == true)
-                {
-                    System.Threading.Thread.Sleep(2);
-                }
-                global.comBusy = true;
-                bool read = global.zReadEvents(false);
-                global.comBusy = false;
-                if (read)
+                if (global.zHoldLink(() => global.zReadEvents(false)))
                 {
                     zStoreEvents();
                     zShowEvents();

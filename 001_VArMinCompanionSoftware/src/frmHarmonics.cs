@@ -77,14 +77,8 @@ namespace VAr_Min_Companion_Software
 		private void zRun()
 		{
 			// Polling is held off for the reads, as the other users of the link do.
-			while (global.comBusy == true)
-			{
-				System.Threading.Thread.Sleep(2);
-			}
-			global.comBusy = true;
-			bool voltageHarmonicReadOK = communicate.zReadVoltageHarmonicRegs(false);
-			bool currentHarmonicReadOK = communicate.zReadCurrentHarmonicRegs(false);
-			global.comBusy = false;
+			bool voltageHarmonicReadOK = global.zHoldLink(() => communicate.zReadVoltageHarmonicRegs(false));
+			bool currentHarmonicReadOK = global.zHoldLink(() => communicate.zReadCurrentHarmonicRegs(false));
 			// If either read fails, nothing here changes, so the table and charts below redraw the
 			// last good values, or zeros before any good read.
 			if(voltageHarmonicReadOK & currentHarmonicReadOK)

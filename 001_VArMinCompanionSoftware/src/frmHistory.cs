@@ -43,14 +43,7 @@ namespace VAr_Min_Companion_Software
             dbDateCount = dBase.dbGetTrendDates(varmin_id, determinant_min, determinant_max, ref dateList);
 
             // Polling is held off for each read, as the other users of the link do.
-            while (global.comBusy == true)
-            {
-                System.Threading.Thread.Sleep(2);
-            }
-            global.comBusy = true;
-            bool read = communicate.zReadTrendDateRegs(false);
-            global.comBusy = false;
-            if (read)
+            if (global.zHoldLink(() => communicate.zReadTrendDateRegs(false)))
             {
                 int td = communicate.trend_dates;
                 flxDates.Rows.Count = td + 1;
@@ -143,15 +136,9 @@ namespace VAr_Min_Companion_Software
                         // a success stores the record and unchecks the row.
                         for (int attempt = 0; attempt < 2; attempt++)
                         {
-                            while (global.comBusy == true)
-                            {
-                                System.Threading.Thread.Sleep(2);
-                            }
-                            global.comBusy = true;
                             stats.round_trip_latency_timer_start();
-                            bool b =communicate.zReadTrendDayRegs(reg_day, false);
+                            bool b = global.zHoldLink(() => communicate.zReadTrendDayRegs(reg_day, false));
                             stats.round_trip_latency_timer_stop();
-                            global.comBusy = false;
                             if (b)
                             {
                                 dBase.dbAddTrendRecord(varmin_id, date_id);

@@ -2282,13 +2282,7 @@ namespace VAr_Min_Companion_Software
 				case 18: communicate.control.clrLO = false; break;
 			}
 			// Polling is held off for the command, as the other users of the link do.
-			while(@global.comBusy == true)
-			{
-				Thread.Sleep(2);
-			}
-			@global.comBusy = true;
-			communicate.zForceCoil(bit, false);
-			@global.comBusy = false;
+			@global.zHoldLink(() => communicate.zForceCoil(bit, false));
 			busy = false;
 		}
 
@@ -2326,14 +2320,9 @@ namespace VAr_Min_Companion_Software
 
 			busy = true;
 			// Polling is held off for the read and write, as the other users of the link do.
-			while(@global.comBusy == true)
-			{
-				Thread.Sleep(2);
-			}
-			@global.comBusy = true;
 			// Calibration registers are read first so the ratio multiplies the factor currently on
 			// the device. If the read fails, nothing is written and no message is shown.
-			if(communicate.zReadCalibrationRegs(false))
+			if(@global.zHoldLink(() => communicate.zReadCalibrationRegs(false)))
 			{
 				if(calcur)
 				{
@@ -2361,7 +2350,7 @@ namespace VAr_Min_Companion_Software
 						// entered 123.5, measured 120.0 gives 1.029.
 						fudge = nEntered / val;
 						communicate.fudge[phase].cal_i = communicate.fudge[phase].cal_i * fudge;
-						communicate.zWriteCalibrationReg(phase, true, false);
+						@global.zHoldLink(() => communicate.zWriteCalibrationReg(phase, true, false));
 					}
 					else
 					{
@@ -2390,7 +2379,7 @@ namespace VAr_Min_Companion_Software
 					{
 						fudge = nEntered / val;
 						communicate.fudge[phase].cal_v = communicate.fudge[phase].cal_v * fudge;
-						communicate.zWriteCalibrationReg(phase, false, false);
+						@global.zHoldLink(() => communicate.zWriteCalibrationReg(phase, false, false));
 					}
 					else
 					{
@@ -2403,7 +2392,6 @@ namespace VAr_Min_Companion_Software
 				// cannot read registers
 				log.Error("Failed to read calibration data from device");
 			}
-			@global.comBusy = false;
 
 			if(blank)
 			{

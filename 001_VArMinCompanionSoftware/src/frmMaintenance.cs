@@ -79,13 +79,7 @@ namespace VAr_Min_Companion_Software
                 txt = "";
                 string Status;
                 // Polling is held off for the exchange, as the other users of the link do.
-                while (@global.comBusy == true)
-                {
-                    System.Threading.Thread.Sleep(2);
-                }
-                @global.comBusy = true;
-                Status = maintenance.zCommand(txtMaint.Text);
-                @global.comBusy = false;
+                Status = @global.zHoldLink(() => maintenance.zCommand(txtMaint.Text));
                 for (int i = 0; i <= Status.Length - 1; i++)
                 {
                     if (Convert.ToByte(Status[i]) < 127 | Status[i] == '\n' | Status[i] == '\r')

@@ -7,7 +7,7 @@ namespace VAr_Min_Companion_Software
 {
     /// <summary>
     /// Communication > TCP/IP Setup. Shows and saves the link settings; tcp.zOpen reads them again
-    /// on the next connect.
+    /// on the reconnect that Save makes.
     /// </summary>
     public partial class frmTCP : Form
     {
@@ -50,6 +50,11 @@ namespace VAr_Min_Companion_Software
             Properties.Settings.Default.IP_Port = port;
             Properties.Settings.Default.IP_Timeout = (int)nudTimeout.Value;
             Properties.Settings.Default.Save();
+            // Takes effect at once, as the switch to USB in mdiVArMin does.
+            if (global.connected == true)
+            {
+                global.tss0 = global.zHoldLink(() => communicate.zConnect());
+            }
             lblMessage.Text = "";
             log.Info("TCP/IP setup saved :{UseTCP:" + chkUseTCP.Checked + ",IP:" + ip + ",Port:" + port + ",Timeout:" + nudTimeout.Value + "}");
             return true;

@@ -420,6 +420,12 @@ namespace VAr_Min_Companion_Software
         /// </summary>
         private void butSendID_Click(object sender, System.EventArgs e)
         {
+            // The link is held for the whole exchange, as Configuration > Read does.
+            @global.zHoldLink(zSendID);
+        }
+
+        private void zSendID()
+        {
             log.Info("In VAr-Min > Overview user selected:{Send ID}");
             string s = "";
             //write ID

@@ -26,6 +26,12 @@ namespace VAr_Min_Companion_Software
         /// </summary>
         private void zSendParms()
         {
+            // The link is held for the whole exchange, as Configuration > Read does.
+            global.zHoldLink(zSendHeldParms);
+        }
+
+        private void zSendHeldParms()
+        {
             log.Info(" Sending Parameters to device");
             // The unit is read first so the comparison uses its current values.
             if (global.zReadParms())
@@ -38,9 +44,9 @@ namespace VAr_Min_Companion_Software
 
                 if ((xi & NEWER_UNIT) != 0)
                 {
-                    if (MessageBox.Show("The version of the connected unit is later than this configuration.  Continue?", "Version Discrepancy", MessageBoxButtons.YesNo) != DialogResult.Yes) { global.comBusy = false; return; }
+                    if (MessageBox.Show("The version of the connected unit is later than this configuration.  Continue?", "Version Discrepancy", MessageBoxButtons.YesNo) != DialogResult.Yes) return;
                 }
-                else if ((xi & OLDER_UNIT) != 0 && (MessageBox.Show("The version of the connected unit is earlier than this configuration.  Continue?", "Version Discrepancy", MessageBoxButtons.YesNo) != DialogResult.Yes)) { global.comBusy = false; return; }
+                else if ((xi & OLDER_UNIT) != 0 && (MessageBox.Show("The version of the connected unit is earlier than this configuration.  Continue?", "Version Discrepancy", MessageBoxButtons.YesNo) != DialogResult.Yes)) return;
                 // Masks with NEWER_UNIT - 1 so the version flags are not read as sections to send.
                 // If NEWER_UNIT is a single bit, this clears that bit and every bit above it.
                 xi &= (NEWER_UNIT - 1);
@@ -176,7 +182,7 @@ namespace VAr_Min_Companion_Software
         {
             log.Info("In VAr-Min > Overview user selected:{Refresh}");
             // The text colours are reset before zVArMinLoad refreshes the values from the unit.
-            if (communicate.zReadAllParms(false))
+            if (global.zHoldLink(() => communicate.zReadAllParms(false)))
             {
                 txtPasscode.ForeColor = Color.Black;
                 nudChangeTo.ForeColor = Color.Black;

@@ -103,6 +103,32 @@ namespace VAr_Min_Companion_Software
         public static string inputAnswer = "";
         public static bool comBusy = false;
 
+        /// <summary>
+        /// Waits until no one else uses the link, then holds it (comBusy) for the exchange and
+        /// releases it on every path, an exception included, so polling never stops for good.
+        /// </summary>
+        public static T zHoldLink<T>(Func<T> exchange)
+        {
+            while (comBusy == true)
+            {
+                System.Threading.Thread.Sleep(2);
+            }
+            comBusy = true;
+            try
+            {
+                return exchange();
+            }
+            finally
+            {
+                comBusy = false;
+            }
+        }
+
+        public static void zHoldLink(Action exchange)
+        {
+            zHoldLink(() => { exchange(); return true; });
+        }
+
         public static bool flgImport = true;
         public struct import
         {

@@ -312,14 +312,7 @@ namespace VAr_Min_Companion_Software
             // Because of the && short-circuit, the second zReadMenu call is a single retry. It
             // runs only when the first returns false, and the error report appears only when both
             // fail. Polling is held off for the read, as the other users of the link do.
-            while (global.comBusy == true)
-            {
-                System.Threading.Thread.Sleep(2);
-            }
-            global.comBusy = true;
-            bool failed = global.zReadMenu(true) == false && global.zReadMenu(true) == false;
-            global.comBusy = false;
-            if (failed)
+            if (global.zHoldLink(() => global.zReadMenu(true) == false && global.zReadMenu(true) == false))
             {
                 // Determine user friendly error to show and how to troubleshoot
 

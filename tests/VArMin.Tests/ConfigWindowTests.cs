@@ -46,7 +46,7 @@ namespace VArMin.Tests
             // this fixture does itself.
             mdi.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), mdi, "mdiVArMin_Load");
             mdi.Show();
-            global.comBusy = true;   // no background polling in these tests
+            global.comBusy = false;   // nothing polls in these tests; the window takes the link itself
             global.connected = false;
             global.responding = false;
         }

@@ -13,7 +13,7 @@ using Xunit;
 namespace VArMin.Tests
 {
     /// <summary>
-    /// Instantaneous, Harmonics, Operations Log, Trending Records and Generate Report, driven
+    /// Instantaneous, Maintenance, TCP/IP Setup, Harmonics, Operations Log, Trending Records and Generate Report, driven
     /// through the windows' own handlers against the device stand-in on a loopback port and fresh
     /// databases in a test folder.
     /// </summary>
@@ -134,6 +134,45 @@ namespace VArMin.Tests
             form.Close();
 
             Assert.Equal("123.0", Settings.Default.calVoltage);
+        }
+
+        [Fact]
+        public void FailedMaintenanceCommandLeavesTheLinkFree()
+        {
+            Open<frmMaintenance>();
+            var line = (TextBox)Field("txtMaint");
+            MethodInfo press = typeof(frmMaintenance).GetMethod("txtMaint_KeyPress", Any);
+
+            line.Text = "set scada address 12 baud 19200 parity none";   // over the 32-byte request
+            var failed = Assert.Throws<TargetInvocationException>(() => press.Invoke(form, new object[] { line, new KeyPressEventArgs('\r') }));
+            Assert.IsType<IndexOutOfRangeException>(failed.InnerException);
+            Assert.False(global.comBusy);
+
+            line.Text = "ver";
+            press.Invoke(form, new object[] { line, new KeyPressEventArgs('\r') });
+            Assert.Contains("ver", ((RichTextBox)Field("rtbMaint")).Text);
+        }
+
+        [Fact]
+        public void TcpSetupSaveMovesTheLinkToTheNewUnit()
+        {
+            var other = VArMinUnit.Start("127.0.0.1", 0, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "varmin.image"));
+            try
+            {
+                var f = Open<frmTCP>();
+                f.Controls["txtPort"].Text = other.Port.ToString();
+                ((Button)f.Controls["butSave"]).PerformClick();
+
+                Assert.Equal("VAr-Min connected on 127.0.0.1:" + other.Port, global.tss0);
+                communicate.config.voltagePri = 14400;
+                Assert.True(communicate.zWriteConfigRegs(false));
+                Assert.Equal(14400, other.Register(40047));
+                Assert.NotEqual(14400, unit.Register(40047));
+            }
+            finally
+            {
+                other.Stop();
+            }
         }
 
         [Fact]

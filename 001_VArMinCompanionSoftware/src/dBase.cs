@@ -244,7 +244,7 @@ namespace VAr_Min_Companion_Software
         }
 
         /// <summary>
-        /// Returns the number of holiday rows for the unit.
+        /// Returns the number of holiday rows for the unit and fills id with their ID values.
         /// </summary>
         public static int dbHolidayCount (int varmin_id, ref int[] id)
         {
@@ -255,6 +255,8 @@ namespace VAr_Min_Companion_Software
             OleDbDataAdapter da = new OleDbDataAdapter ("select * from [Holiday] where [varmin_id] = " + varmin_id.ToString (), dataCon);
             da.Fill (ds, "Holiday");
             int recordCount = ds.Tables["Holiday"].Rows.Count;
+            for (int i = 0; i < recordCount; i++)
+                id[i] = Convert.ToInt32 (ds.Tables["Holiday"].Rows[i].ItemArray[0]);
             ds.Dispose ();
             da.Dispose ();
             dataCon.Close ();

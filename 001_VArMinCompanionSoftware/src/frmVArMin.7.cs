@@ -634,7 +634,7 @@ namespace VAr_Min_Companion_Software
         {
             for (int i = 0; i < num_deadband; i++)
             {
-                if (i == 0 || i == 1 || i == 6)
+                if (i == 0 || i == 1 || i == 6 || (i >= 17 && i <= 19) || (i >= 24 && i <= 26))
                 {
                     // Convert.ToInt32(double) rounds to nearest with ties to even. 0.35 * 10 = 3.5
                     // gives 4, but 0.25 * 10 = 2.5 gives 2. Any difference in the scaled integer
@@ -705,7 +705,7 @@ namespace VAr_Min_Companion_Software
         {
             for (int i = 0; i < num_deadband; i++)
             {
-                if (i == 0 || i == 1 || i == 6)
+                if (i == 0 || i == 1 || i == 6 || (i >= 17 && i <= 19) || (i >= 24 && i <= 26))
                 {
                     // Scales to the unit's integer form. A 2.5 deadband at index 0 is sent as 25,
                     // and a 0.05 at index 9 is sent as 5.

@@ -2291,7 +2291,7 @@ namespace VAr_Min_Companion_Software
             dBase.updata[10].field = "temp_on";
             dBase.updata[11].field = "temp_off";
             dBase.updata[12].field = "fq_trip";
-            for (x = 0; x < 12; x++)
+            for (x = 0; x < 13; x++)
                 dBase.updata[x].quote = false;
             dBase.updata[0].data = Convert.ToString(sxWizard.controlOn);
             dBase.updata[1].data = Convert.ToString(sxWizard.controlWith);
@@ -2308,8 +2308,8 @@ namespace VAr_Min_Companion_Software
             dBase.updata[12].data = Convert.ToString(sxWizard.relayingFrequency);
 
             if (dBase.dbRecordExists("Wizard", varmin_id))
-                return dBase.dbUpdateRecord("Wizard", 12, varmin_id);
-            return dBase.dbAddRecord("Wizard", 12, varmin_id);
+                return dBase.dbUpdateRecord("Wizard", 13, varmin_id);
+            return dBase.dbAddRecord("Wizard", 13, varmin_id);
         }
 
         public static bool zUpdateRack(int varmin_id)

@@ -144,6 +144,14 @@ namespace VArMin.Tests
             C<ComboBox>("cboPrimary").Text = "13200";
             C<ComboBox>("cboFrequency").Text = "50";
             Call("tabElectrical_Leave");
+            C<RadioButton>("rbNoFastTrip").Checked = true;
+            C<RadioButton>("rbVoltageFreqFastTrip").Checked = true;   // the wizard's frequency fast trip
+            Call("tabAlgorithm_Leave");
+            C1FlexGrid dates = C<C1FlexGrid>("flxDates");
+            dates[1, 1] = 12; dates[1, 2] = 25; dates[1, 3] = 2026; dates[1, 4] = 5;
+            dates[2, 1] = 7; dates[2, 2] = 4; dates[2, 3] = 2026; dates[2, 4] = 6;
+            Call("flxDates_AfterEdit", dates, null);
+            Call("tabTiming_Leave");
             Call("tabOverview_Enter");
             Assert.Equal("13.2", Cell("flxElectrical", 1, 1));
             Assert.Equal("50", Cell("flxElectrical", 3, 1));
@@ -151,11 +159,23 @@ namespace VArMin.Tests
             comm.fText = "USB VSN4321";
             Call("butAddDB_Click");
             Assert.Contains("Device added to Database", answers.Texts.Last());
+            Call("butAddDB_Click");   // Update: the stored rows are updated, not added again
+            int id = dBase.dbGetVArMinID(1000);
+            var holidays = new int[50];
+            Assert.Equal(2, dBase.dbHolidayCount(id, ref holidays));
+            dates[2, 1] = null; dates[2, 2] = null; dates[2, 3] = null; dates[2, 4] = null;
+            Call("flxDates_AfterEdit", dates, null);
+            Call("tabTiming_Leave");
+            Call("butAddDB_Click");   // a removed holiday is deleted
+            Assert.Equal(1, dBase.dbHolidayCount(id, ref holidays));
 
             var e = new global.hElectrical();
-            dBase.dbGetElectrical(dBase.dbGetVArMinID(1000), ref e);
+            dBase.dbGetElectrical(id, ref e);
             Assert.Equal(13200, e.primary);
             Assert.Equal(50, e.frequency);
+            var w = new global.hWizard();
+            dBase.dbGetWizard(id, ref w);
+            Assert.True(w.relayingFrequency);
             Assert.Equal("VSN4321", dBase.dbGetVArMinSerial(1000));
             dBase.dbGetVArMins(1);
             Assert.Contains(dBase.varmin.Take(dBase.varminCount), v => v.unit_id == 1000);
@@ -224,6 +244,8 @@ namespace VArMin.Tests
             Assert.Equal(7, unit.Register(40051));
             Assert.Equal(25, unit.Register(40641));
             Assert.Equal(4, answers.Texts.Count(t => t.EndsWith("Parameters Sent Properly")));
+            Assert.Equal(50, unit.Register(40641 + 17)); // other deadbands in tenths keep their value
+            Assert.Equal(100, unit.Register(40641 + 24));
 
             communicate.config.voltagePri = 12470;      // changed on the unit by another path
             Assert.True(communicate.zWriteConfigRegs(false));

@@ -50,6 +50,9 @@ namespace VArMin.Tests
             global.sxElectrical.sensor = true;
             global.sxTiming.dlyClose = 30;
             global.sxTiming.returnToAuto = true;
+            global.sxHoliday[0].month = 12;
+            global.sxHoliday[0].day = 25;
+            global.sxHoliday[1].month = 0;   // the list ends here
             global.zUpdateElectrical(id);
             global.zUpdateTiming(id);
             global.zUpdateWizard(id);

@@ -255,10 +255,12 @@ namespace VAr_Min_Companion_Software
             g = Graphics.FromImage(imgMain);                      // form image graphics object
             gc = Graphics.FromImage(imgClosed);                    // switch image graphics objects
             go = Graphics.FromImage(imgOpen);
+            // The box sets sim.capVal, so it comes first: zInitOperation then restores sim_capVal,
+            // the bank kVAr last chosen in the box or on the front panel.
+            cboBank.SelectedIndex = VAr_Min_Companion_Software.Properties.Settings.Default.sim_cboBank;
             sim.zInitOperation();
             cboPrimary.SelectedIndex = VAr_Min_Companion_Software.Properties.Settings.Default.sim_cboPrimary;
             cboMaxCur.SelectedIndex = VAr_Min_Companion_Software.Properties.Settings.Default.sim_cboMaxCur;
-            cboBank.SelectedIndex = VAr_Min_Companion_Software.Properties.Settings.Default.sim_cboBank;
             nud_dV.Value = Convert.ToDecimal(VAr_Min_Companion_Software.Properties.Settings.Default.sim_txt_dV);
             // Panel drawing waits for the first tmrStart tick, after construction. simActive is
             // cleared again in FormClosing.
@@ -580,6 +582,7 @@ namespace VAr_Min_Companion_Software
         {
             // source (loadside) values
             sim.voltage = voltage;
+            sim.vCorrected = vCor;
             sim.current = current;
             sim.kV = kV;
             sim.kVA = kVA;
@@ -2862,6 +2865,7 @@ namespace VAr_Min_Companion_Software
 
         private void cboBank_SelectedIndexChanged(object sender, EventArgs e)
         {
+            sim.capVal = Convert.ToInt32(cboBank.SelectedItem);
             zParameterChange();
         }
 

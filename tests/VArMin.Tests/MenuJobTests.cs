@@ -112,6 +112,16 @@ namespace VArMin.Tests
                 Assert.Equal(sim.DRIVE_OFF, sim.switchDrive);
                 sim.zTimeOut();
                 Assert.Equal(sim.DRIVE_CLOSE, sim.switchDrive);
+
+                // Bank kVAr box and corrected voltage: slider 300 is 124.85 V, plus dV while closed.
+                ((NumericUpDown)f.Controls.Find("nud_dV", true)[0]).Value = 3;
+                ((ComboBox)f.Controls.Find("cboBank", true)[0]).SelectedItem = "900";
+                ((RadioButton)f.Controls.Find("rbClosed", true)[0]).Checked = true;
+                Assert.Equal(900, sim.capVal);
+                Assert.Equal(900 * System.Math.Pow(127.85 / 120, 2), sim.kVAr_cap, 3);
+                Assert.Equal(127.85, sim.vCorrected, 3);
+                ((RadioButton)f.Controls.Find("rbOpen", true)[0]).Checked = true;
+                Assert.Equal(124.85, sim.vCorrected, 3);
             }
             finally
             {

@@ -1,6 +1,7 @@
 // Stand-in for the ComponentOne TrueDBGrid control (C1.Win.C1TrueDBGrid), only the members the
-// program uses. It shows and edits the rows of its DataSource through an ordinary DataGridView
-// inside it: an edited cell is written to the bound row and raises AfterColEdit; the Delete key
+// program uses. It shows and edits the rows of its DataSource, in the source's order (a header
+// click does not sort), through an ordinary DataGridView inside it: an edited cell is written to
+// the bound row and raises AfterColEdit; the Delete key
 // (with AllowDelete) raises BeforeDelete, removes the current row unless cancelled, then raises
 // AfterDelete. Images, PreviewInfo, PrintInfo and PropBag (designer print/look settings) are only held.
 using System;
@@ -46,7 +47,21 @@ namespace C1.Win.C1TrueDBGrid
             view.CellEndEdit += (s, e) =>
             {
                 if (!Equals(valueBeforeEdit, view[e.ColumnIndex, e.RowIndex].Value)) AfterColEdit?.Invoke(this, new ColEventArgs());
+                (view.Rows[e.RowIndex].DataBoundItem as IEditableObject)?.EndEdit();
             };
+            // Mono's DataGridView rebuilds its rows when the list reports a moved row (a sorted source
+            // moves an edited row), even in the middle of committing a cell. So the cell is written to
+            // its row in edit mode, the row is ended at CellEndEdit, and the grid hears of the change
+            // once the commit is over.
+            view.CellValidated += (s, e) =>
+            {
+                (view.Rows[e.RowIndex].DataBoundItem as IEditableObject)?.BeginEdit();
+                BindingSource source = dataSource as BindingSource;
+                if (source == null) return;
+                source.RaiseListChangedEvents = false;
+                BeginInvoke((Action)(() => { source.RaiseListChangedEvents = true; source.ResetBindings(false); }));
+            };
+            view.ColumnAdded += (s, e) => e.Column.SortMode = DataGridViewColumnSortMode.NotSortable;
             view.KeyDown += View_KeyDown;
             Controls.Add(view);
         }

@@ -195,20 +195,29 @@ namespace VArMin.Tests
             var form = OpenWindow();
             try
             {
-                var grid = Field<Control>(form, "tdgDatabase");
+                var grid = Field<C1.Win.C1TrueDBGrid.C1TrueDBGrid>(form, "tdgDatabase");
                 var rows = Field<BindingSource>(form, "vArMinBindingSource");
                 ((DataRowView)rows[0])["location"] = "Moved";
                 rows.EndEdit();
                 Call(form, "tdgDatabase_AfterColEdit", grid, null);
                 Call(form, "butUpdate_Click", form, EventArgs.Empty);
-                ((DataRowView)rows[1])["unit_id"] = 12;
+                // Unit 12 typed as 16 in the grid and committed by Return: its row moves below unit 14.
+                var view = (DataGridView)grid.Controls[0];
+                view.CurrentCell = view[2, 0];
+                view.BeginEdit(true);
+                view.EditingControl.Text = "16";
+                Call(view, "ProcessDialogKey", Keys.Enter);
+                Application.DoEvents();
+                Assert.Equal((14, 16), (Convert.ToInt32(grid[0, 2]), Convert.ToInt32(grid[1, 2])));
+                Call(form, "butUpdate_Click", form, EventArgs.Empty);
+                ((DataRowView)rows[1])["unit_id"] = 14;
                 rows.EndEdit();
                 Call(form, "tdgDatabase_AfterColEdit", grid, null);
-                Assert.Equal("More than one ID: 12", CloseMessageBox(() => Call(form, "butUpdate_Click", form, EventArgs.Empty)));
+                Assert.Equal("More than one ID: 14", CloseMessageBox(() => Call(form, "butUpdate_Click", form, EventArgs.Empty)));
             }
             finally { CloseMessageBox(form.Close); form.Dispose(); }   // "Save Changes?" closed unanswered
             Assert.True(dBase.dbGetVArMins(1));
-            Assert.Equal(("Moved", 12, 14), (dBase.varmin[0].location, dBase.varmin[0].unit_id, dBase.varmin[1].unit_id));
+            Assert.Equal(("Moved", 14, 16), (dBase.varmin[1].location, dBase.varmin[0].unit_id, dBase.varmin[1].unit_id));
         }
 
         [Fact]

@@ -3,7 +3,8 @@
 //  - Modbus RTU frames (no MBAP header, CRC-16 kept), as the unit's SCADA port behind a
 //    serial-to-Ethernet module or the USB cable would carry them: function codes 1, 2, 3, 4
 //    (reads), 5 (force coil), 6, 16 (write registers) and 17 (report slave ID). Frames go to the
-//    unit address held in holding register 40049; function 17 is also answered on address 0.
+//    unit address held in holding register 40049 when the unit started or was last reset (reset
+//    coil 18); function 17 is also answered on address 0.
 //    Addresses outside the image get exception 2, bad values exception 3.
 //  - a maintenance terminal line (printable ASCII ended by CR), echoed back as a terminal does.
 // Writes change the image in memory only. The clock (40001-40007) runs from the time in the image;
@@ -28,6 +29,7 @@ namespace VArMinDevice
         private readonly Dictionary<int, ushort[]> trendStore = new Dictionary<int, ushort[]>();
         private byte[] slaveId = new byte[0];
         private TimeSpan clockOffset = TimeSpan.Zero;
+        private byte address;       // the Modbus address answered: 40049 at start and after a reset
 
         private TcpListener listener;
         private Thread acceptThread;
@@ -180,6 +182,7 @@ namespace VArMinDevice
             }
             catch (Exception) { }
             if (clock.HasValue) clockOffset = clock.Value - DateTime.Now;
+            address = (byte)registers[MODBUS_ADDR];
         }
 
         // Values: decimal (-32768..65535), 0x hex, f:<float> (two registers, low word first),
@@ -345,7 +348,7 @@ namespace VArMinDevice
         {
             lock (image)
             {
-                byte unit = (byte)registers[MODBUS_ADDR];
+                byte unit = address;
                 int fc = f[1];
                 if (f[0] != unit && !(f[0] == 0 && fc == 17))
                     return null;                        // another unit's frame, or a broadcast
@@ -406,6 +409,7 @@ namespace VArMinDevice
                             if (addr == 17)
                             {
                                 Resets++;
+                                address = (byte)registers[MODBUS_ADDR];
                                 Log?.WriteLine("reset");
                             }
                             return zFrame(new List<byte>(f).GetRange(0, 6));

@@ -2232,7 +2232,7 @@ namespace VAr_Min_Companion_Software
             if (butSetTime.ForeColor == Color.Red)
 			{
 				butSetTime.ForeColor = Color.Black;
-				communicate.zSetTime(System.DateTime.Now);
+				@global.zHoldLink(() => communicate.zSetTime(System.DateTime.Now));
 			}
 			else
 			{
@@ -2422,7 +2422,7 @@ namespace VAr_Min_Companion_Software
             log.Info("In Instantaneous Readings user selected:{Calibration}");
             // The panel only toggles when the calibration registers can be read, so the Info
             // factors reflect the device.
-            if (communicate.zReadCalibrationRegs(false))
+            if (@global.zHoldLink(() => communicate.zReadCalibrationRegs(false)))
             {
                 float zScale = (float)DpiService.SafeDeviceDpi(this) / 96.0f;
 
@@ -2522,7 +2522,7 @@ namespace VAr_Min_Companion_Software
 				minute = min;
 				communicate.date_time.minute = min;
 				communicate.date_time.second = 50;
-				communicate.zWriteDateTimeRegs(false);
+				@global.zHoldLink(() => communicate.zWriteDateTimeRegs(false));
 			}
 		}
 
@@ -2634,7 +2634,7 @@ namespace VAr_Min_Companion_Software
             // Resets only the selected phase's voltage factor to 1.0 and writes it at once, with
             // no arming click.
             communicate.fudge[phase].cal_v = 1.0;
-            communicate.zWriteCalibrationReg(phase, false, false);
+            @global.zHoldLink(() => communicate.zWriteCalibrationReg(phase, false, false));
         }
 
         private void butCurrentDefault_Click(object sender, System.EventArgs e)
@@ -2654,7 +2654,7 @@ namespace VAr_Min_Companion_Software
 
             // Resets only the selected phase's current factor to 1.0 and writes it at once.
             communicate.fudge[phase].cal_i = 1.0;
-            communicate.zWriteCalibrationReg(phase, true, false);
+            @global.zHoldLink(() => communicate.zWriteCalibrationReg(phase, true, false));
         }
 
         private void rbA_CheckedChanged(object sender, System.EventArgs e)

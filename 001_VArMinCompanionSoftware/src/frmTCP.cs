@@ -54,6 +54,7 @@ namespace VAr_Min_Companion_Software
             if (global.connected == true)
             {
                 global.tss0 = global.zHoldLink(() => communicate.zConnect());
+                global.valid_data = false;   // the next poll reads the new unit and its ID, as after a lost link
             }
             lblMessage.Text = "";
             log.Info("TCP/IP setup saved :{UseTCP:" + chkUseTCP.Checked + ",IP:" + ip + ",Port:" + port + ",Timeout:" + nudTimeout.Value + "}");

@@ -252,7 +252,7 @@ namespace VAr_Min_Companion_Software
             // control.reset is cleared before coil 17 is forced. Both Reset menu entries do
             // exactly this.
             communicate.control.reset = false;
-            communicate.zForceCoil(17, false);
+            global.zHoldLink(() => communicate.zForceCoil(17, false));
         }
         private void operationsLogToolStripMenuItem_Click(object sender, EventArgs e)
         {
@@ -297,7 +297,11 @@ namespace VAr_Min_Companion_Software
             {
                 // The units follow "Select Unit" while it is in the list (Mono raises no Click for
                 // this combo, so it stays) and start at index 0 once the Click handler dropped it.
-                global.id_xfer = dBase.varmin[this.toolStrip_cboVArMin.SelectedIndex - this.toolStrip_cboVArMin.Items.IndexOf("Select Unit") - 1].unit_id;
+                dBase.VArMin unit = dBase.varmin[this.toolStrip_cboVArMin.SelectedIndex - this.toolStrip_cboVArMin.Items.IndexOf("Select Unit") - 1];
+                global.id_xfer = unit.unit_id;
+                // The window's title and rows follow the stored unit's model, as New sets them.
+                global.vxID.version = unit.version;
+                global.vxID.revCode = unit.rev_code;
                 global.new_config = false;
                 frmVArMin f = new frmVArMin();
                 f.MdiParent = this;
@@ -1096,7 +1100,7 @@ namespace VAr_Min_Companion_Software
         {
             log.Info("User selected toolstrip item :{Configuration > Reset}");
             communicate.control.reset = false;
-            communicate.zForceCoil(17, false);
+            global.zHoldLink(() => communicate.zForceCoil(17, false));
         }
 
         private void firmwareUpdateToolStripMenuItem_Click(object sender, EventArgs e)

@@ -201,6 +201,33 @@ namespace VArMin.Tests
         }
 
         [Fact]
+        public void StoredUnitsOpenFromTheMenuWithTheirOwnModel()
+        {
+            OpenNew("threePhaseToolStripMenuItem1_Click");      // VX1, firmware 8.41
+            comm.fText = "USB VSN1500";
+            Call("butAddDB_Click");
+            f.Close();
+            dBase.dbUpdateUnitID(1000, 1500);
+            OpenNew("singlePhaseToolStripMenuItem_Click");      // DT1, firmware 9.06
+            comm.fText = "USB VSN1000";
+            Call("butAddDB_Click");
+            f.Close();
+
+            foreach (string unitId in new[] { "1000", "1500" })   // Configuration > Open, then the unit
+            {
+                typeof(mdiVArMin).GetMethod("openToolStripMenuItem_Click", Any).Invoke(mdi, new object[] { mdi, EventArgs.Empty });
+                var list = (ToolStripComboBox)typeof(mdiVArMin).GetField("toolStrip_cboVArMin", Any).GetValue(mdi);
+                list.SelectedIndex = list.Items.Cast<string>().ToList().FindIndex(t => t.StartsWith(unitId + " - "));
+            }
+            f = mdi.MdiChildren.OfType<frmVArMin>().Last();
+            Assert.Equal("Database VAr-Min VX1: ID 1500", f.Text);
+            C1FlexGrid timing = C<C1FlexGrid>("flxTiming");
+            Assert.Equal("Inside Temp Lag", Cell("flxTiming", timing.Rows.Count - 1, 0));
+            Assert.Equal("Return To Auto Timer", Cell("flxTiming", timing.Rows.Count - 2, 0));
+            Assert.Equal("30", Cell("flxTiming", timing.Rows.Count - 1, 1));
+        }
+
+        [Fact]
         public void ConnectedUnitTakesNewIdAndPasscode()
         {
             Connect();

@@ -168,6 +168,11 @@ namespace VArMin.Tests
                 Assert.True(communicate.zWriteConfigRegs(false));
                 Assert.Equal(14400, other.Register(40047));
                 Assert.NotEqual(14400, unit.Register(40047));
+                communicate.config.unitID = 4601;   // the new unit has its own ID, which the next poll shows
+                Assert.True(communicate.zWriteIDReg(false));
+                typeof(comStatus).GetMethod("readTimer", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { null, null });
+                Assert.Equal("Connected ID:   4601", global.tss1);
+                global.formStart = false;   // no main window here to open the unit's window
             }
             finally
             {

@@ -78,7 +78,7 @@ namespace VAr_Min_Companion_Software
 
         private bool dt1This()
         {
-            return global.dtxThis();
+            return global.dtxThis(lxID.revCode);
         }
         
         private bool acdcOK()

@@ -32,8 +32,8 @@ namespace VAr_Min_Companion_Software
         /// </summary>
         private void zVArMinLoad()
         {
-			// A new configuration takes its ID and revision from the init values. Otherwise only
-			// the version is taken from sxID, and revCode is left as it was.
+			// A new configuration takes its ID and revision from the init values. Otherwise
+			// the version and revCode are taken from sxID.
 			if (@global.new_config)
 			{
                 lxID.version =  @global.init_hxID;
@@ -44,6 +44,7 @@ namespace VAr_Min_Companion_Software
 			else
 			{
 				lxID.version = @global.sxID.version;
+				lxID.revCode = @global.sxID.revCode;
 			}
 
             started = false;

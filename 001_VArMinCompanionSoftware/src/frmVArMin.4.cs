@@ -201,9 +201,8 @@ namespace VAr_Min_Companion_Software
                 zShowPasscode(true);
                 butRefresh.Visible = true;
                 zCopyFromVArMin(ref lxID, ref lxElectrical, ref lxTiming, ref lxRack, ref lxWizard, ref lxStep, ref lxHoliday, ref lxScada, ref lxDeadband, ref lxAnalog, ref lxBinary);
-                // The model is checked again because the device values have just been copied in.
-                if (vt2This()) { model = "VT2"; }
-                Text = "Connected VAr-Min " + model + ": ID " + lxID.id;
+                // The title takes the model from the device values just copied in.
+                updateWindowText();
                 id = Convert.ToInt32(lxID.id);
                 dBase.dbGetVArMinInfo(id, ref primaryKVprecision, ref secondaryVprecision, ref tailStr);
                 tss3.Text = tailStr;

@@ -50,7 +50,7 @@ namespace VAr_Min_Companion_Software
                         flxWizard[2, 1] = "Yes";
                         // Without fallbackOK the frequency choice is not offered, so both are
                         // always reported.
-                        if (VAr_Min_Companion_Software.@global.fallbackOK())
+                        if (fallbackOK())
                         {
                             if (lxWizard.relayingFrequency)
                                 flxWizard[2, 2] = "Volts & Freq";
@@ -362,7 +362,7 @@ namespace VAr_Min_Companion_Software
             else flxElectrical.Rows.Count = 5;
 
             flxElectrical[rw, 0] = "Delta-V Learning";
-            if (VAr_Min_Companion_Software.@global.fallbackOK())
+            if (fallbackOK())
             {
                 // The extra row is added after the base count, so the height below is taken from
                 // Rows.Count rather than rw.
@@ -437,7 +437,7 @@ namespace VAr_Min_Companion_Software
             flxTiming[rw++, 0] = "Return To Auto Timer";
             // "Fallback to Auto" sits between "Return To Auto Timer" and "Inside Temp Lag". The
             // grid grows by one row to keep the last row in range.
-            if (VAr_Min_Companion_Software.@global.fallbackOK())
+            if (fallbackOK())
             {
                 flxTiming.Rows.Count++;
                 flxTiming[rw, 0] = "Fallback to Auto";

@@ -299,9 +299,9 @@ namespace VAr_Min_Companion_Software
                 // this combo, so it stays) and start at index 0 once the Click handler dropped it.
                 dBase.VArMin unit = dBase.varmin[this.toolStrip_cboVArMin.SelectedIndex - this.toolStrip_cboVArMin.Items.IndexOf("Select Unit") - 1];
                 global.id_xfer = unit.unit_id;
-                // The window's title and rows follow the stored unit's model, as New sets them.
-                global.vxID.version = unit.version;
-                global.vxID.revCode = unit.rev_code;
+                // The window's title and rows follow the stored unit's model; the connected unit's vxID stays.
+                global.sxID.version = unit.version;
+                global.sxID.revCode = unit.rev_code;
                 global.new_config = false;
                 frmVArMin f = new frmVArMin();
                 f.MdiParent = this;

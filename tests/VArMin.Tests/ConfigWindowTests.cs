@@ -212,6 +212,7 @@ namespace VArMin.Tests
             comm.fText = "USB VSN1000";
             Call("butAddDB_Click");
             f.Close();
+            global.hID connected = global.vxID;
 
             foreach (string unitId in new[] { "1000", "1500" })   // Configuration > Open, then the unit
             {
@@ -219,6 +220,8 @@ namespace VArMin.Tests
                 var list = (ToolStripComboBox)typeof(mdiVArMin).GetField("toolStrip_cboVArMin", Any).GetValue(mdi);
                 list.SelectedIndex = list.Items.Cast<string>().ToList().FindIndex(t => t.StartsWith(unitId + " - "));
             }
+            Assert.Equal("Database VAr-Min DT1: ID 1000", mdi.MdiChildren.OfType<frmVArMin>().First().Text);
+            Assert.Equal((connected.version, connected.revCode), (global.vxID.version, global.vxID.revCode));
             f = mdi.MdiChildren.OfType<frmVArMin>().Last();
             Assert.Equal("Database VAr-Min VX1: ID 1500", f.Text);
             C1FlexGrid timing = C<C1FlexGrid>("flxTiming");

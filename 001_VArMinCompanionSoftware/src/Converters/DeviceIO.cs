@@ -334,8 +334,8 @@ namespace VAr_Min_Companion_Software.Converters
             // V_Override/Underide stored in tenths
             double voTenths = gd(GetName<Device.JWizard>("V_Override"), "0");
             double vuTenths = gd(GetName<Device.JWizard>("V_Underide"), "0");
-            // Values above 900 are taken as tenths and divided by 10, so a file value of 1200
-            // becomes 120.0. A value of 900 or less is kept as written, in volts.
+            // Values are stored in tenths and divided by 10, so a file value of 1200
+            // becomes 120.0.
             dev.Wizard = new Device.JWizard
             {
                 ControlOn = gi(GetName<Device.JWizard>("ControlOn"), "0"),
@@ -344,8 +344,8 @@ namespace VAr_Min_Companion_Software.Converters
                 Relaying = gb(GetName<Device.JWizard>("Relaying"), "False"),
                 Bank_kVAr = gi(GetName<Device.JWizard>("Bank_kVAr"), "0"),
                 Close_kVAr = gi(GetName<Device.JWizard>("Close_kVAr"), "0"),
-                V_Override = (voTenths > 900) ? voTenths / 10.0 : voTenths,
-                V_Underide = (vuTenths > 900) ? vuTenths / 10.0 : vuTenths,
+                V_Override = voTenths / 10.0,
+                V_Underide = vuTenths / 10.0,
                 TimeOn = gi(GetName<Device.JWizard>("TimeOn"), "0"),
                 TimeOff = gi(GetName<Device.JWizard>("TimeOff"), "0"),
                 TempOn = gi(GetName<Device.JWizard>("TempOn"), "0"),

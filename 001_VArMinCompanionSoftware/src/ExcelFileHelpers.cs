@@ -61,9 +61,9 @@ namespace VAr_Min_Companion_Software
             // Insert Title if provided
             if (!string.IsNullOrWhiteSpace(title))
             {
-                ws.Cell(row, 1).Value = title;
-                ws.Cell(row, 1).Style.Font.SetBold();
-                ws.Cell(row, 1).Style.Font.FontSize = 14;
+                ws.Cell(row, columnStart).Value = title;
+                ws.Cell(row, columnStart).Style.Font.SetBold();
+                ws.Cell(row, columnStart).Style.Font.FontSize = 14;
                 row++;
             }
 
@@ -76,8 +76,8 @@ namespace VAr_Min_Companion_Software
             {
                 for (int i = 0; i < headers.Length; i++)
                 {
-                    ws.Cell(row, i + 1).Value = headers[i];
-                    ws.Cell(row, i + 1).Style.Font.SetBold(); // Bold headers
+                    ws.Cell(row, columnStart + i).Value = headers[i];
+                    ws.Cell(row, columnStart + i).Style.Font.SetBold(); // Bold headers
                 }
                 row++; // Move to data rows
             }
@@ -87,7 +87,7 @@ namespace VAr_Min_Companion_Software
             int alternateRow = -1;
             // Colors are applied only when there is exactly one color array per data entry.
             // alternateRow starts at the first data row, below the headers.
-            if (dataColors != null && dataColors.Count() == data.Count())
+            if (dataColors != null && data != null && dataColors.Count() == data.Count())
             {
                 alternateRowColorsExist = true;
                 alternateRow = row;
@@ -103,7 +103,7 @@ namespace VAr_Min_Companion_Software
                     {
                         for (int i = 0; i < rowData.Length; i++)
                         {
-                            ws.Cell(row, i + 1).Value = rowData[i];
+                            ws.Cell(row, columnStart + i).Value = rowData[i];
                         }
                         row++; // Move to the next row
                     }
@@ -121,7 +121,7 @@ namespace VAr_Min_Companion_Software
                             // A null entry keeps the cell's existing fill.
                             if (rowData[i] != null)
                             {                            
-                                ws.Cell(alternateRow, i + 1).Style.Fill.BackgroundColor = rowData[i];
+                                ws.Cell(alternateRow, columnStart + i).Style.Fill.BackgroundColor = rowData[i];
                             }
                         }
                         // As with data, empty color arrays don't advance the row.
@@ -141,12 +141,13 @@ namespace VAr_Min_Companion_Software
             }
 
             // The table spans from the header row to the last data row and across headers.Length
-            // columns, so wider cells stay outside it. Its name is the title without spaces, e.g.
+            // columns (or the widest data row when there are no headers), so wider cells stay
+            // outside it. Its name is the title without spaces, e.g.
             // "Bank Status" gives "TableBankStatus". Excel table names must be unique in a
             // workbook, so each section needs a distinct title.
-            if (data.Count() > 0)
-                ws.Range(ws.Cell(dataBegin, 1), ws.Cell(dataEnd, headers.Length))
-                .CreateTable("Table" + title.Replace(" ", "")).Theme = XLTableTheme.TableStyleMedium15;
+            if (data != null && data.Count() > 0)
+                ws.Range(ws.Cell(dataBegin, columnStart), ws.Cell(dataEnd, columnStart - 1 + (headers != null && headers.Length > 0 ? headers.Length : data.Max(d => d?.Length ?? 0))))
+                .CreateTable("Table" + (title ?? "").Replace(" ", "")).Theme = XLTableTheme.TableStyleMedium15;
             row++; // Add spacing for next section
 
             // Adjust column widths
@@ -161,7 +162,7 @@ namespace VAr_Min_Companion_Software
                 for (int i = 0; i < headers.Length; i++)
                 {
                     // Widths are in Excel character units.
-                    ws.Column(i + 1).Width = headerWidths[i];
+                    ws.Column(columnStart + i).Width = headerWidths[i];
                 }
             }
 

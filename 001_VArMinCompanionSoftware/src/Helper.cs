@@ -265,6 +265,7 @@ namespace VAr_Min_Companion_Software
                 new_minor = 15;
                 new_build = 8;
                 letter = '`';
+                int misses = 0;
 
                 for (int attempt = 0; attempt < 35; attempt++)
                 {
@@ -291,6 +292,7 @@ namespace VAr_Min_Companion_Software
                         found_major = new_major;
                         found_minor = new_minor;
                         found_build = new_build;
+                        misses = 0;
                         if (new_major != 7 || new_minor != 15 || new_build != 8)
                         {
                             log.Info("New software version download link found : " + new_download_link);
@@ -298,6 +300,13 @@ namespace VAr_Min_Companion_Software
                     }
                     else
                     {
+                        if (misses < 2)
+                        {
+                            if (misses == 0) { new_minor++; } else { new_major++; new_minor = 1; }
+                            new_build = 0;
+                            misses++;
+                            continue;
+                        }
                         if (download_link_exists == true)
                         {
                             if (als_audit_build)

@@ -63,7 +63,7 @@ namespace VAr_Min_Companion_Software
 			new byte[]{4,7,8,9,10,255, 5,6,8,9,11,0};
 
 		private static byte[] timetemp_dow =
-			new byte[]{3,8,14,10,255, 3,8,9,11,0};
+			new byte[]{3,8,9,10,255, 3,8,9,11,0};
 
 		private static byte[] timetemp_voltdow =
 			new byte[]{4,7,3,8,9,10,255, 5,6,3,8,9,11,0};

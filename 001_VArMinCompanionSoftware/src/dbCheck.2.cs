@@ -174,14 +174,18 @@ namespace VAr_Min_Companion_Software
                         adp.UpdateCommand.ExecuteNonQuery();
                     }
                 }
-                // Deletes run after all updates, so rows already renumbered are matched by their
-                // new value. An unmatched unit number that equals a new ID would also delete those
-                // rows.
+                // Deletes run after all updates and match rows by [ID], using the values read
+                // before renumbering.
                 for (int i = 0; i < badCount; i++)
                 {
-                    OleDbCommand cmd = new OleDbCommand("delete from [" + tbl + "] where [varmin_id] = " + Convert.ToString(badID[i]), dbVA_min);
-                    adp.DeleteCommand = cmd;
-                    adp.DeleteCommand.ExecuteNonQuery();
+                    for (int r = 0; r < rows; r++)
+                    {
+                        if (Convert.ToInt32(dsVA_min.Tables[tbl].Rows[r].ItemArray[1]) != badID[i]) continue;
+                        OleDbCommand cmd = new OleDbCommand("delete from [" + tbl + "] where [ID] = ?", dbVA_min);
+                        cmd.Parameters.AddWithValue("@ID", Convert.ToInt32(dsVA_min.Tables[tbl].Rows[r].ItemArray[0]));
+                        adp.DeleteCommand = cmd;
+                        adp.DeleteCommand.ExecuteNonQuery();
+                    }
                 }
             }
             catch

@@ -21,6 +21,11 @@ namespace VAr_Min_Companion_Software
         static private int unitCount = 0;
         static private int badCount = 0;
         /// <summary>
+        /// Set when a table fails after it was read; zDatabase then returns -1 until the tables
+        /// are relinked again.
+        /// </summary>
+        static private bool tableFailed = false;
+        /// <summary>
         /// Each array holds at most 1000 entries; more VArMin rows, Rack rows or distinct unmatched
         /// unit numbers raise IndexOutOfRangeException.
         /// </summary>
@@ -30,7 +35,8 @@ namespace VAr_Min_Companion_Software
         static private int[] badID = new int[1000];
 
         /// <summary>
-        /// Returns the status from zCheckStatus; tables are rewritten only when it is 0.
+        /// Returns the status from zCheckStatus, or -1 when a table failed part-way; tables are
+        /// rewritten only when the status is 0.
         /// </summary>
         static public int zDatabase(String startPath)
         {
@@ -45,6 +51,7 @@ namespace VAr_Min_Companion_Software
             int rv = zCheckStatus();
             if (rv == 0)
             {
+                tableFailed = false;
                 zRunV_Table("Electrical", conn_vm);
                 zRunV_Table("Timing", conn_vm);
                 zRunV_Table("Rack", conn_vm);
@@ -61,7 +68,7 @@ namespace VAr_Min_Companion_Software
                 zRunV_Table("Dates", conn_vt);
                 zRunV_Table("Trend", conn_vt);
             }
-            return(rv);
+            return(tableFailed ? -1 : rv);
         }
 
         /// <summary>
@@ -160,6 +167,7 @@ namespace VAr_Min_Companion_Software
         static public void zRunV_Table(String tbl, String dbConn)
         {
             int cnt = 0;
+            bool filled = false;
 
             OleDbConnection cnn = new OleDbConnection(dbConn);
             cnn.Open();
@@ -171,6 +179,7 @@ namespace VAr_Min_Companion_Software
             try
             {
                 myCommand.Fill(dataset, tbl);
+                filled = true;
                 cnt = dataset.Tables[tbl].Rows.Count;
                 // Unmatched unit numbers are collected separately for each table.
                 badCount = 0;
@@ -190,16 +199,22 @@ namespace VAr_Min_Companion_Software
                         myCommand.UpdateCommand.ExecuteNonQuery();
                     }
                 }
-                // Deletes run after all updates and remove every row still carrying an unmatched
-                // unit number, with one statement per distinct value.
-                for (int i = 0; i < badCount; i++)
+                // Deletes run after all updates and remove every row that carried an unmatched
+                // unit number, with one statement per row.
+                for (int i = 0; i < cnt; i++)
                 {
-                    string delCom = "delete from [" + tbl + "] where [varmin_id] = " + Convert.ToString(badID[i]);
+                    if (varmin_id(Convert.ToInt32(dataset.Tables[tbl].Rows[i].ItemArray[1])) > 0) continue;
+                    string delCom = "delete from [" + tbl + "] where [ID] = ?";
                     myCommand.DeleteCommand = new OleDbCommand(delCom, cnn);
+                    myCommand.DeleteCommand.Parameters.AddWithValue("@ID", Convert.ToInt32(dataset.Tables[tbl].Rows[i].ItemArray[0]));
                     myCommand.DeleteCommand.ExecuteNonQuery();
                 }
             }
-            catch { /* Table does not exist... */ }
+            catch
+            {
+                /* Table does not exist... A failure after it was read is reported by zDatabase. */
+                if (filled) tableFailed = true;
+            }
 
             dataset.Dispose();
             myCommand.Dispose();

@@ -85,6 +85,8 @@ namespace VAr_Min_Companion_Software
         {
             bool ok = true;
             butProgram.Enabled = false;
+            butSend.Enabled = false;
+            butExit.Enabled = false;
             pgbSend.Visible = true;
             pgbSend.Value = 0;
             // 496 blocks, indices 0 to 495, matching the progress bar maximum of 495.
@@ -121,6 +123,8 @@ namespace VAr_Min_Companion_Software
                 MessageBox.Show("Firmware loaded successfully");
             }
             pgbSend.Visible = false;
+            butSend.Enabled = true;
+            butExit.Enabled = true;
             global.mdv.tenab(true);
         }
 

@@ -108,13 +108,12 @@ namespace VAr_Min_Companion_Software
         {
             bool ok = true;
             int dup = 0;
-            int r = varminDataSet.VArMin.Rows.Count;
-            // After a delete, one row fewer is scanned, and the flag is cleared so the adjustment
-            // is made once per Update.
+            int r = vArMinBindingSource.Count;
+            // Deleted rows are not counted by the binding source, and the flag is cleared once per
+            // Update.
             if (deleted)
             {
                 deleted = false;
-                r--;
             }
             // Column 2 holds the unit ID; no two rows may share one, or nothing is saved.
             for (int i = 0; i < r; i++) vc_unit[i] = Convert.ToInt32(tdgDatabase[i, 2]);
@@ -296,17 +295,17 @@ namespace VAr_Min_Companion_Software
             expFile.WriteLine("B/F Inhibit: " + rack.fuseLockoutInh.ToString());
             int[,,] activity = new int[2, 10, 6];
             dBase.dbGetAlgorithm(unit_id, ref activity);
-            int opensteps = 0;
-            int closesteps = 0;
+            int opensteps = 10;
+            int closesteps = 10;
             // Each count is the first step index from 1 whose active flag (slot 5) is 0; index 0
-            // is not tested, and a count stays 0 when steps 1 to 9 are all active.
+            // is not tested, and a count stays 10 when steps 1 to 9 are all active.
             for (int i = 1; i < 10; i++)
             {
-                if (opensteps == 0)
+                if (opensteps == 10)
                 {
                     if (activity[0, i, 5] == 0) opensteps = i;
                 }
-                if (closesteps == 0)
+                if (closesteps == 10)
                 {
                     if (activity[1, i, 5] == 0) closesteps = i;
                 }
@@ -540,7 +539,7 @@ namespace VAr_Min_Companion_Software
                 // The key is padded exactly as the export pads it, so a change to one must be made
                 // in the other.
                 if (i < 10) h = h + " ";
-                h = h + i.ToString() + " : ";
+                h = h + i.ToString();
                 string h_line = global.zCheckRead(h);
                 string[] h_split = h_line.Split(',');
                 // A holiday line needs exactly four comma fields; otherwise the entry is marked

@@ -56,7 +56,7 @@ namespace VAr_Min_Companion_Software
         private bool started;
 
         /// <summary>
-        /// Set by AfterDelete; tells the duplicate check to leave one deleted row out of its count.
+        /// Set by AfterDelete; cleared by the duplicate check.
         /// </summary>
         private bool deleted;
 
@@ -167,8 +167,8 @@ namespace VAr_Min_Companion_Software
 
         private void frmDatabase_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Yes writes pending changes and closes, No closes without writing, Cancel keeps the
-            // form open.
+            // Yes writes pending changes and closes, unless a duplicate unit ID keeps the form
+            // open; No closes without writing, Cancel keeps the form open.
             if (dataChanged)
             {
                 DialogResult dialogResult = MessageBox.Show("Data has Changed.  Save Changes?", "RTUs", MessageBoxButtons.YesNoCancel);
@@ -176,7 +176,11 @@ namespace VAr_Min_Companion_Software
                 {
                     if (dialogResult == DialogResult.Yes)
                     {
-                        vArMinTableAdapter.Update(varminDataSet.VArMin);
+                        butUpdate_Click(sender, e);
+                        if (dataChanged)
+                        {
+                            e.Cancel = true;
+                        }
                     }
                 }
                 else
@@ -242,13 +246,12 @@ namespace VAr_Min_Companion_Software
         {
             bool flag = true;
             int num = 0;
-            // Deleted rows remain in Rows, marked Deleted, until Update accepts them, so one is
-            // taken off to match the rows the grid still shows.
-            int count = varminDataSet.VArMin.Rows.Count;
+            // Deleted rows remain in Rows, marked Deleted, until Update accepts them, so the count
+            // comes from the binding source, which holds only the rows the grid still shows.
+            int count = vArMinBindingSource.Count;
             if (deleted)
             {
                 deleted = false;
-                count--;
             }
             for (int i = 0; i < count; i++)
             {

@@ -90,7 +90,7 @@ namespace VAr_Min_Companion_Software
         public void zShowEvents()
         {
             int eCount = 0;
-            if (cboVArMin.Text != "Select Unit")
+            if (cboVArMin.Text != "Select Unit" && cboVArMin.SelectedIndex >= 0)
             {
                 // dbGetEvents fills global.events with the chosen unit's stored events and returns
                 // how many there are.

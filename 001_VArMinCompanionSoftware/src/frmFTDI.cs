@@ -675,6 +675,7 @@ namespace VAr_Min_Companion_Software
                 }
                 catch ( FTDI.FT_EXCEPTION )
                 {
+                    ftStatus = FTDI.FT_STATUS.FT_OTHER_ERROR;
                     MessageBox.Show( ftStatus.ToString() );
                 }
                 if ( ftStatus != FTDI.FT_STATUS.FT_OK )

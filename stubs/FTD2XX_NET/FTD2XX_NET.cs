@@ -19,7 +19,8 @@ namespace FTD2XX_NET
             FT_DEVICE_NOT_FOUND,
             FT_DEVICE_NOT_OPENED,
             FT_INVALID_PARAMETER,
-            FT_INVALID_BAUD_RATE
+            FT_INVALID_BAUD_RATE,
+            FT_OTHER_ERROR
         }
 
         public enum FT_DEVICE

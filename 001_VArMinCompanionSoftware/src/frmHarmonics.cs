@@ -10,7 +10,7 @@ namespace VAr_Min_Companion_Software
 	/// <summary>
 	/// Displays voltage and current harmonic readings in a table and bar charts.
 	/// </summary>
-	public class frmHarmonics : System.Windows.Forms.Form, VAr_Min_Companion_Software.Infrastructure.IDpiAwareLayout
+	public partial class frmHarmonics : System.Windows.Forms.Form, VAr_Min_Companion_Software.Infrastructure.IDpiAwareLayout
 	{
 		private static readonly ILog log = LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
 		private int harmonicReadingCount;

@@ -120,16 +120,13 @@ namespace VAr_Min_Companion_Software
                         System.Windows.Forms.Application.DoEvents();
                         int reg_day = communicate.trend_day[i];
                         int date_id = 0;
-                        // A date already in the database has its records deleted and is read
-                        // again, so a repeat download replaces them rather than adding to them.
-                        if (!zDateExists(communicate.trend_date[i]))
-                        {
-                            date_id = dBase.dbAddTrendDate(varmin_id, communicate.trend_date[i]);
-                        }
-                        else
+                        // A date already in the database has its records deleted once a read
+                        // succeeds, so a repeat download replaces them rather than adding to them.
+                        // A new date is added only once a read succeeds.
+                        bool is_new = !zDateExists(communicate.trend_date[i]);
+                        if (!is_new)
                         {
                             date_id = dBase.dbGetTrendDateID(varmin_id, communicate.trend_date[i]);
-                            dBase.dbDeleteTrendRecords(date_id);
                         }
 
                         // There are up to two reads per date. Each failure is logged and counted;
@@ -141,6 +138,10 @@ namespace VAr_Min_Companion_Software
                             stats.round_trip_latency_timer_stop();
                             if (b)
                             {
+                                if (is_new)
+                                    date_id = dBase.dbAddTrendDate(varmin_id, communicate.trend_date[i]);
+                                else
+                                    dBase.dbDeleteTrendRecords(date_id);
                                 dBase.dbAddTrendRecord(varmin_id, date_id);
                                 flxDates[dateFlx[i],1] = false;
                                 // The percent is an integer taken from the slot index: slot 5 of
@@ -170,8 +171,12 @@ namespace VAr_Min_Companion_Software
         {
             log.Info("In Trending Records user selected:{Download}");
             // Refilling afterwards reloads the database dates and the default checks.
+            butGo.Enabled = false;
+            butExit.Enabled = false;
             zStoreDates();
             zFillDates();
+            butGo.Enabled = true;
+            butExit.Enabled = true;
         }
         private void frmHistory_Load(object sender, EventArgs e)
         {

@@ -50,10 +50,12 @@ namespace VAr_Min_Companion_Software
             }
             else if (force == true)
             {
+                force = false;
                 zOperate();
             }
             else if (calibrate == true)
             {
+                calibrate = false;
                 zCalibrate();
             }
         }
@@ -534,16 +536,15 @@ namespace VAr_Min_Companion_Software
                     communicate.control.clrLO = false;
                     break;
             }
-            // The force flag is not cleared here, so once set the tick will call zOperate again on
-            // every later tick.
+            // The force flag is not cleared here; the tick clears it before calling zOperate.
             communicate.zForceCoil(bit, false);
             busy = false;
         }
 
         private void zCal(bool calCurrent)
         {
-            // Same deferral as zForce, but for calibration; calibrate is likewise never cleared
-            // after it runs.
+            // Same deferral as zForce, but for calibration; calibrate is likewise cleared by the
+            // tick before it runs.
             calcur = calCurrent;
             if (busy == false) zCalibrate();
             else calibrate = true;

@@ -1729,12 +1729,14 @@ namespace VAr_Min_Companion_Software
 				{
 					if(force)
 					{
+						force = false;
 						zOperate();
 					}
 					else
 					{
 						if(calibrate)
 						{
+							calibrate = false;
 							zCalibrate();
 						}
 					}
@@ -2342,7 +2344,7 @@ namespace VAr_Min_Companion_Software
 					}
 					// Only readings from 0.5 to 10 are accepted. Text that does not parse becomes
 					// 0 and falls into the error path.
-					if((0.5 <= nEntered) && (nEntered <= 10))
+					if((0.5 <= nEntered) && (nEntered <= 10) && (val != 0))
 					{
 						nEntered = nEntered * @global.vxElectrical.lpcsAmps_Volt;
 						// The new factor is the ratio of the entered reading to the current

@@ -966,7 +966,7 @@ namespace VAr_Min_Companion_Software
 			 {
 				if (e.Button==MouseButtons.Left)
 				 {
-					knobDir=1;
+					knobDir=-1;
 					interval=500-(k_cv-e.Y-2)*25;
 					if (interval<25) interval=25;
 					tmrKnob.Interval=interval;
@@ -978,7 +978,7 @@ namespace VAr_Min_Companion_Software
 			 {
 				if (e.Button==MouseButtons.Left)
 				 {
-					knobDir=-1;
+					knobDir=1;
 					interval=500-(e.Y-k_cv-2)*25;
 					if (interval<25) interval=25;
 					tmrKnob.Interval=interval;
@@ -1393,7 +1393,7 @@ namespace VAr_Min_Companion_Software
 		sim.kW=kW;
 		sim.kVAr=kVAr;
 		sim.pwrFactor=pf*100;
-		sim.angle=Math.Acos(pf)*Math.Sign(pf)*180/Math.PI;
+		sim.angle=Math.Acos(Math.Abs(pf))*Math.Sign(pf)*180/Math.PI;
 
 		sim.kVAr_src=kVAr;
 		sim.amps_src=current;
@@ -1929,7 +1929,7 @@ namespace VAr_Min_Companion_Software
 
 	/// <summary>
 	/// Also stores the line for the display.txt dump. The font is built from the text boxes on each
-	/// call, so an invalid size entry fails here.
+	/// call, so an invalid size entry skips the drawing here.
 	/// </summary>
 	private void zDrawLCD(string line,int lin)
 	 {
@@ -1942,7 +1942,9 @@ namespace VAr_Min_Companion_Software
 		if (chkBold.Checked) fs=FontStyle.Bold;
 		else                 fs=FontStyle.Regular;
 
-		Font sysFont=new Font(txtFont.Text,Convert.ToSingle(txtSize.Text),fs);
+		float size;
+		if (!float.TryParse(txtSize.Text,out size) || !(size>0)) return;
+		Font sysFont=new Font(txtFont.Text,size,fs);
 
 		xx=s_lf+9;
 		yy=s_tp+1+lin*17;
@@ -1961,7 +1963,9 @@ namespace VAr_Min_Companion_Software
 		if (chkBold.Checked) fs=FontStyle.Bold;
 		else                 fs=FontStyle.Regular;
 
-		Font sysFont=new Font(txtFont.Text,Convert.ToSingle(txtSize.Text),fs);
+		float size;
+		if (!float.TryParse(txtSize.Text,out size) || !(size>0)) return;
+		Font sysFont=new Font(txtFont.Text,size,fs);
 		string oneChar="1";
 		string twoChar="11";
 
@@ -2537,6 +2541,9 @@ namespace VAr_Min_Companion_Software
 				if (dir==-1) disp--;
 				break;
 
+			case PWR_ON:
+				break;
+
 			default:
 				disp+=dir;
 				break;
@@ -2932,7 +2939,7 @@ namespace VAr_Min_Companion_Software
 					case 5: value=sim.indoor; break;
 					case 6: value=DateTime.Now.Month*100+DateTime.Now.Day; break;
 					case 7: value=DateTime.Now.Hour*100+DateTime.Now.Minute; break;
-					case 8: string dw=DateTime.Now.DayOfWeek.ToString(); value=0; break;
+					case 8: value=dow(DateTime.Now); break;
 					case 9: value=sim.vCorrected; break;
 				 }
 
@@ -2985,7 +2992,7 @@ namespace VAr_Min_Companion_Software
 					case 5: value=sim.indoor; break;
 					case 6: value=DateTime.Now.Month*100+DateTime.Now.Day; break;
 					case 7: value=DateTime.Now.Hour*100+DateTime.Now.Minute; break;
-					case 8: string db=DateTime.Now.DayOfWeek.ToString(); value=0; break;
+					case 8: value=dow(DateTime.Now); break;
 					case 9: value=sim.vCorrected; break;
 
 				 }

@@ -590,7 +590,7 @@ namespace VAr_Min_Companion_Software
             sim.kVAr = kVAr;
             sim.pwrFactor = pf * 100;
             // The angle in degrees follows the sign of pf; 0.92 gives about 23 degrees.
-            sim.angle = Math.Acos(pf) * Math.Sign(pf) * 180 / Math.PI;
+            sim.angle = Math.Acos(Math.Abs(pf)) * Math.Sign(pf) * 180 / Math.PI;
             // capacitor and line (with capback) values
             sim.kVAr_src = kVAr;
             sim.amps_src = current;
@@ -740,10 +740,10 @@ namespace VAr_Min_Companion_Software
                     zTime("   Turn-off Time");
                     break;
                 case TEMPON:
-                    zTime("    Turn-on Temp");
+                    zTemp("    Turn-on Temp");
                     break;
                 case TMPOFF:
-                    zTime("   Turn-off Temp");
+                    zTemp("   Turn-off Temp");
                     break;
                 case TMPLAG:
                     zLag();
@@ -2665,7 +2665,7 @@ namespace VAr_Min_Companion_Software
                 {
                     if (e.Button == MouseButtons.Left)
                     {
-                        knobDir = 1;
+                        knobDir = -1;
                         interval = 500 - ((k_cv - e.Y - 2) * VURIDE);
                         if (interval < VURIDE)
                         {
@@ -2683,7 +2683,7 @@ namespace VAr_Min_Companion_Software
                 {
                     if (e.Button == MouseButtons.Left)
                     {
-                        knobDir = -1;
+                        knobDir = 1;
                         interval = 500 - ((e.Y - k_cv - 2) * VURIDE);
                         if (interval < VURIDE)
                         {

@@ -744,9 +744,9 @@ namespace VAr_Min_Companion_Software
                 int CTRatio = VAr_Min_Companion_Software.Properties.Settings.Default.CT_To;
                 cbo_ctRatio.Text = Convert.ToString(CTRatio);
                 zCheckBS(ref nud_ctRatio, lxElectrical.ctRatio * CTRatio, "Electrical", "CT Ratio", "150:5", 150);
-                // With ctRatio 30 this gives 180. That equals the 1.2 × 150 that
-                // nud_ctRatio_ValueChanged computes when CT_To is 5.
-                lblMaxCurrent.Text = Convert.ToString(lxElectrical.ctRatio * 6.0);
+                // This is 1.2 times the displayed primary, the same value that
+                // nud_ctRatio_ValueChanged computes.
+                lblMaxCurrent.Text = Convert.ToString((Convert.ToDouble(nud_ctRatio.Value) * 1.2));
                 cboPhaseDiff.Text = Convert.ToString(lxElectrical.phaseShift);
             }
 

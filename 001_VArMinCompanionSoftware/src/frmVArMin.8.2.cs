@@ -320,7 +320,7 @@ namespace VAr_Min_Companion_Software
 				if ((global.cmpElectrical & 520) != 0)
 					flxElectrical.Rows[9].StyleNew.ForeColor = Color.Red;
 				if ((global.cmpElectrical & 2048) != 0)
-					flxElectrical.Rows[FUSE].StyleNew.ForeColor = Color.Red;
+					flxElectrical.Rows[vt2This() ? 4 : (lxElectrical.nosensor ? 5 : FUSE)].StyleNew.ForeColor = Color.Red;
 
 				// Timing
 				if ((global.cmpTiming & 64) != 0)
@@ -350,7 +350,7 @@ namespace VAr_Min_Companion_Software
 				if ((global.cmpTiming & 2) != 0) // Return to Auto
 					flxTiming.Rows[NUM_DEADBAND_0].StyleNew.ForeColor = Color.Red;
 				if ((global.cmpTiming & 4096) != 0) // Inside Temperature Lag (1.58)
-					flxTiming.Rows[14].StyleNew.ForeColor = Color.Red;
+					flxTiming.Rows[flxTiming.Rows.Count - 1].StyleNew.ForeColor = Color.Red;
 
 				//******************************
 				// Wizard

@@ -485,7 +485,7 @@ namespace VAr_Min_Companion_Software
 				int i = lstAnalogMap.SelectedIndices[0];
 				// A point may not move down into an empty slot, which keeps the used slots
 				// contiguous from 0.
-				if ((i < max_dnp_analog) && (lxAnalog[i + 1] != -1))
+				if ((i < max_dnp_analog) && (lxAnalog[i + 1] >= 0) && (lxAnalog[i + 1] <= max_dnp_analog))
 				{
 					int x = lxAnalog[i + 1];
 					lxAnalog[i + 1] = lxAnalog[i];

@@ -853,9 +853,8 @@ namespace VAr_Min_Companion_Software
         {
             for (int i = 0; i < num_deadband; i++)
             {
-                // The scaling here has to match zLoadIndices exactly. Only slots 0, 1, 6 and 9 are
-                // scaled back up here, so other slots divided by ten in zReadIndices are compared
-                // and written unscaled.
+                // The scaling here has to match zLoadIndices exactly. Every slot divided in
+                // zReadIndices is scaled back up here before it is compared.
                 switch (i)
                 {
                     case 0:
@@ -869,7 +868,7 @@ namespace VAr_Min_Companion_Software
                             return CMP_SCADA;
                         break;
                     default:
-                        if (Convert.ToInt32(lxDeadband[i]) != communicate.deadband[i])
+                        if (Convert.ToInt32(lxDeadband[i] * (zTenthsDeadband(i) ? 10 : 1)) != communicate.deadband[i])
                             return CMP_SCADA;
                         break;
                 }
@@ -921,6 +920,10 @@ namespace VAr_Min_Companion_Software
             }
             return 0;
         }
+        private bool zTenthsDeadband(int i)
+        {
+            return i == 17 || i == 18 || i == 19 || i == 24 || i == 25 || i == MAX_DNP_ANALOG_1;
+        }
         private void zLoadIndices()
         {
             for (int i = 0; i < num_deadband; i++)
@@ -939,7 +942,7 @@ namespace VAr_Min_Companion_Software
                         communicate.deadband[i] = Convert.ToInt32(lxDeadband[i] * 100);
                         break;
                     default:
-                        communicate.deadband[i] = Convert.ToInt32(lxDeadband[i]);
+                        communicate.deadband[i] = Convert.ToInt32(lxDeadband[i] * (zTenthsDeadband(i) ? 10 : 1));
                         break;
                 }
             }

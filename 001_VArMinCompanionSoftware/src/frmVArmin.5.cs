@@ -241,6 +241,7 @@ namespace VAr_Min_Companion_Software
             // fuse sensing, 5 with PT or CT, or 6 when lockoutOK also allows the lockout row.
             if (!vt2This())
             {
+                flxRack.Rows.Count = rw;
                 flxRack[2, 0] = "Fuse Sensing";
                 if (lxRack.neutSense == (int)hRack.NEUT.Pt)
                 {

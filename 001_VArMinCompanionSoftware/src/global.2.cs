@@ -547,6 +547,7 @@ namespace VAr_Min_Companion_Software
                 }
             }
 
+            cmpHoliday = 0;
             for (int x = 0; x < 50; x++)
             {
                 // Holidays are compared as whole structs using value equality of all four fields.
@@ -559,6 +560,7 @@ namespace VAr_Min_Companion_Software
 
             if (!zCompareScada(cpScada)) cmpAll |= 0x0080;
 
+            cmpDeadband = 0;
             cmpBits = 1;
             for (int index = 0; index < DEADBANDS; index++)
             {
@@ -566,10 +568,11 @@ namespace VAr_Min_Companion_Software
                 {
                     cmpDeadband |= cmpBits;
                     cmpAll |= 0x0100;
-                    cmpBits <<= 1;
                 }
+                cmpBits <<= 1;
             }
 
+            cmpAnalog = 0;
             cmpBits = 1;
             for (int index = 0; index < ANALOGS; index++)
             {
@@ -577,18 +580,20 @@ namespace VAr_Min_Companion_Software
                 {
                     cmpAnalog |= cmpBits;
                     cmpAll |= 0x0200;
-                    cmpBits <<= 1;
                 }
+                cmpBits <<= 1;
             }
 
+            cmpBinary = 0;
+            cmpBits = 1;
             for (int index = 0; index < BINARIES; index++)
             {
                 if (cxBinary[index] != cpBinary[index])
                 {
                     cmpBinary |= cmpBits;
                     cmpAll |= 0x0400;
-                    cmpBits <<= 1;
                 }
+                cmpBits <<= 1;
             }
 
             return cmpAll;
@@ -2304,7 +2309,7 @@ namespace VAr_Min_Companion_Software
                     format += ".";
                     int xx = x % 100;
                     if (xx == 0) format += "00";
-                    else format += Convert.ToString(xx);
+                    else format += Convert.ToString(xx).PadLeft(2, '0');
                     break;
                 default:
                     format = Convert.ToString(x);

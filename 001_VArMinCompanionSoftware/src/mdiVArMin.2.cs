@@ -731,6 +731,7 @@ namespace VAr_Min_Companion_Software
                 if (xver > 840 && xver < 900)
                 {
                     tss4.Visible = true;
+                    bool failed = false;
                     // write boot block
                     for (int b = 0; b < 496; b++)
                     {
@@ -745,6 +746,7 @@ namespace VAr_Min_Companion_Software
                                 if (!communicate.zWriteBootBlock(b, false))
                                 {
                                     MessageBox.Show("failed at block " + b.ToString());
+                                    failed = true;
                                     break;
                                 }
                             }
@@ -759,9 +761,12 @@ namespace VAr_Min_Companion_Software
                     }
                     // Sets clrLO before forcing coil 18, the same flag-then-coil order the reset
                     // handlers use.
-                    communicate.control.clrLO = true;
-                    communicate.zForceCoil(18, false);
-                    MessageBox.Show("Done");
+                    if (!failed)
+                    {
+                        communicate.control.clrLO = true;
+                        communicate.zForceCoil(18, false);
+                        MessageBox.Show("Done");
+                    }
                 }
             }
             else MessageBox.Show("Invalid Version");

@@ -802,6 +802,7 @@ namespace VAr_Min_Companion_Software
                 if (nn > 840 && nn < 900)
                 {
                     this.tss4.Visible = true;
+                    bool sent = true;
                     // Blocks 0 to 495 are written in order. Each block gets up to three attempts
                     // 100 ms apart, and tss4 shows the block number being sent.
                     for (int i = 0; i < 496; i++)
@@ -825,6 +826,7 @@ namespace VAr_Min_Companion_Software
                                 else
                                 {
                                     MessageBox.Show("failed at block " + i.ToString());
+                                    sent = false;
                                     break;
                                 }
                             }
@@ -836,9 +838,12 @@ namespace VAr_Min_Companion_Software
                     }
                     // The control flag is set before the coil write, the same order the reset
                     // handlers use for coil 17.
-                    communicate.control.clrLO = true;
-                    communicate.zForceCoil(18, false);
-                    MessageBox.Show("Done");
+                    if (sent)
+                    {
+                        communicate.control.clrLO = true;
+                        communicate.zForceCoil(18, false);
+                        MessageBox.Show("Done");
+                    }
                 }
             }
             else

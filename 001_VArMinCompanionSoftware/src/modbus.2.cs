@@ -68,7 +68,8 @@ namespace VAr_Min_Companion_Software
 
             UInt32 resp = comm.zModbusResponse(ref response, tmout);
 
-            busy = false;
+            try
+            {
 
             if (resp > 0)
             {
@@ -155,6 +156,11 @@ namespace VAr_Min_Companion_Software
             }
 
             return 0; 
+            }
+            finally
+            {
+                busy = false;
+            }
         }
           
         /// <summary>

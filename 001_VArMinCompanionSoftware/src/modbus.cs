@@ -32,6 +32,7 @@ namespace VAr_Min_Companion_Software
         public static byte[] response = new byte[256];
 
         public static bool busy = false;
+        private static readonly object busyLock = new object();
 
         /// <summary>
         /// Builds the text command that zCommand parses: the function digit, the count as exactly
@@ -82,11 +83,18 @@ namespace VAr_Min_Companion_Software
         public static uint zCommand(string cmd, bool advise, int tmout)
         {
             // Waits for any other caller and for any connect in progress before using the port.
-            while (busy)
+            while (true)
             {
+                lock (busyLock)
+                {
+                    if (!busy)
+                    {
+                        busy = true;
+                        break;
+                    }
+                }
                 System.Threading.Thread.Sleep(2);
             }
-            busy = true;
             while (communicate.connecting)
             {
                 System.Threading.Thread.Sleep(2);

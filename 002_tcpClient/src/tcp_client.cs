@@ -17,18 +17,21 @@ namespace tcpClient {
 
         static byte[] rsp = new byte[4096];
         static int bufp = 0;
+        private static readonly object rspLock = new object();
         static string state = "";
         public static string State {get {return state;}}
         public static int Available {get {return bufp;}}
 
         public static byte[] Response {
             get {
-                byte[] x = new byte[bufp];
-                Array.Copy(rsp, x, x.Length);
-                // Reading Response empties the buffer, so each byte is returned once; a second
-                // read right after gives an empty array.
-                bufp = 0;
-                return x;
+                lock (rspLock) {
+                    byte[] x = new byte[bufp];
+                    Array.Copy(rsp, x, x.Length);
+                    // Reading Response empties the buffer, so each byte is returned once; a second
+                    // read right after gives an empty array.
+                    bufp = 0;
+                    return x;
+                }
             }
         }
 
@@ -106,6 +109,7 @@ namespace tcpClient {
                 if (client.Connected) {
                     state = "Connected to " + ip + " on port " + port;
                     rc = 0;
+                    lock (rspLock)
                     if (clientStream.DataAvailable) {
                         int room = rsp.Length - bufp;
                         // Reads at most 1024 bytes per tick and never past the end of rsp; once

@@ -54,6 +54,8 @@ namespace VAr_Min_Companion_Software
         {
             bool done = true;
             butProgram.Enabled = false;
+            butSend.Enabled = false;
+            butExit.Enabled = false;
             pgbSend.Visible = true;
             pgbSend.Value = 0;
             // 496 blocks, so i stays within pgbSend.Maximum of 495.
@@ -85,6 +87,8 @@ namespace VAr_Min_Companion_Software
                 _ = MessageBox.Show("Firmware loaded successfully");
             }
             pgbSend.Visible = false;
+            butSend.Enabled = true;
+            butExit.Enabled = true;
             global.mdv.tenab(true);
         }
 

@@ -119,7 +119,8 @@ namespace VAr_Min_Companion_Software
             {
                 log.Info($"Comm Latency this:{commStats.round_trip_latency_last_ms()}ms, avg:{commStats.round_trip_latency_avg_ms()}ms, max:{commStats.round_trip_latency_max_ms()}ms");
             }
-            busy = false;
+            try
+            {
 
             if (responseCount > 0)
             {
@@ -219,6 +220,11 @@ namespace VAr_Min_Companion_Software
                           $" func:{ts}, reqCnt:{count}, timeout:{tmout}, No response");
             }
             return 0;
+            }
+            finally
+            {
+                busy = false;
+            }
         }
 
 

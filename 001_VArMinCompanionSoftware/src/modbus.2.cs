@@ -21,6 +21,7 @@ namespace VAr_Min_Companion_Software
         public static bool[] rdStatus = new bool  [32];
         public static byte[] response = new byte [256];
         public static bool   busy = false;
+        private static readonly object busyLock = new object();
 
         /// <summary>
         /// Packs a request into a text command: one digit for the function, a three-digit count,
@@ -54,8 +55,11 @@ namespace VAr_Min_Companion_Software
         /// </summary>
         public static UInt32 zCommand(string cmd, bool advise, int tmout)
         {
-            while (busy) System.Threading.Thread.Sleep(2);
-            busy = true;
+            while (true)
+            {
+                lock (busyLock) { if (!busy) { busy = true; break; } }
+                System.Threading.Thread.Sleep(2);
+            }
             while (communicate.connecting) System.Threading.Thread.Sleep(2);
 
             // Fixed offsets follow the zCMD layout: digit 0 is the function, digits 1-3 the count,

@@ -1244,7 +1244,12 @@ namespace VAr_Min_Companion_Software
             }
             // The font comes from the font, size and bold controls placed past the form's
             // 954-pixel client width (FixedSysTTF, size 9 by default).
-            Font newFont = new Font(txtFont.Text, Convert.ToSingle(txtSize.Text), f);
+            float size;
+            if (!float.TryParse(txtSize.Text, out size) || !(size > 0))
+            {
+                return;
+            }
+            Font newFont = new Font(txtFont.Text, size, f);
             int x = 272;
             // Rows are 17 pixels apart starting at y 189, and column 0 is at x 272.
             int y = 189 + lin * 17;
@@ -1263,7 +1268,12 @@ namespace VAr_Min_Companion_Software
             {
                 f = FontStyle.Regular;
             }
-            Font newFont = new Font(txtFont.Text, Convert.ToSingle(txtSize.Text), f);
+            float size;
+            if (!float.TryParse(txtSize.Text, out size) || !(size > 0))
+            {
+                return;
+            }
+            Font newFont = new Font(txtFont.Text, size, f);
             string s1 = "1";
             string s2 = "11";
             System.Drawing.SizeF sz1 = g.MeasureString(s1, newFont);
@@ -2021,6 +2031,8 @@ namespace VAr_Min_Companion_Software
                     break;
                 case CAPVAL:    // Capacitor Bank kVAr
                     modval += dir * 50;
+                    break;
+                case PWR_ON:    // Power-on screen
                     break;
                 // Realtime screens do not wrap. SPLASH only moves forward, STATUS only moves back,
                 // and the rest step by dir.
@@ -3432,8 +3444,7 @@ namespace VAr_Min_Companion_Software
                             value = DateTime.Now.Hour * 100 + DateTime.Now.Minute;
                             break;
                         case 8:
-                            String s = DateTime.Now.DayOfWeek.ToString();
-                            value = 0;
+                            value = dow(DateTime.Now);
                             break;
                         case 9:
                             value = sim.vCorrected;
@@ -3527,8 +3538,7 @@ namespace VAr_Min_Companion_Software
                             value = DateTime.Now.Hour * 100 + DateTime.Now.Minute;
                             break;
                         case 8:
-                            String s = DateTime.Now.DayOfWeek.ToString();
-                            value = 0;
+                            value = dow(DateTime.Now);
                             break;
                         case 9:
                             value = sim.vCorrected;

@@ -1508,8 +1508,8 @@ namespace VAr_Min_Companion_Software
 			case VURIDE:     zVoltage("Voltage Underide");  break;
 			case TIMEON:     zTime("    Turn-on Time");  break;
 			case TIMOFF:     zTime("   Turn-off Time");  break;
-			case TEMPON:     zTime("    Turn-on Temp");  break;
-			case TMPOFF:     zTime("   Turn-off Temp");  break;
+			case TEMPON:     zTemp("    Turn-on Temp");  break;
+			case TMPOFF:     zTemp("   Turn-off Temp");  break;
 			case TMPLAG:     zLag();           break;
 			case DELAY:      zDelay();         break;
 			case DVMULT:     zDeltaVMult();    break;

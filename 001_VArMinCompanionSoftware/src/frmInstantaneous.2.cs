@@ -590,15 +590,14 @@ namespace VAr_Min_Companion_Software
                         reading = 0;
                     }
                     // The accepted meter reading is 0.5 to 10; an unparsable entry becomes 0 and
-                    // so fails this check.
-                    if (reading >= 0.500 && reading <= 10.000)
+                    // so fails this check, as does a device reading of 0.
+                    if (reading >= 0.500 && reading <= 10.000 && fudge != 0)
                     {
                         // Converts the meter reading to amps before comparing it with the device
                         // value.
                         reading *= @global.vxElectrical.lpcsAmps_Volt;
                         // The factor is multiplicative on the stored calibration. Example: device
-                        // 120, meter 123 gives 1.025, so cal_v 1.0 becomes 1.025. A device reading
-                        // of 0 yields infinity.
+                        // 120, meter 123 gives 1.025, so cal_v 1.0 becomes 1.025.
                         v_current = reading / fudge;
                         communicate.fudge[phase].cal_i *= v_current;
                         communicate.zWriteCalibrationReg(phase, true, false);

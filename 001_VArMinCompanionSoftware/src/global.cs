@@ -617,6 +617,7 @@ namespace VAr_Min_Companion_Software
                     zb <<= 1;
                 }
             }
+            cmpHoliday = 0;
             for (int y = 0; y < 50; y++)
             {
                 // Holidays are compared as whole structs; ValueType.Equals compares all four
@@ -633,6 +634,7 @@ namespace VAr_Min_Companion_Software
             }
 
             int zb2;
+            cmpDeadband = 0;
             zb2 = 1;
             for (int x = 0; x < DEADBANDS; x++)
             {
@@ -640,10 +642,11 @@ namespace VAr_Min_Companion_Software
                 {
                     cmpDeadband |= zb2;
                     retval |= 0x100;
-                    zb2 <<= 1;
                 }
+                zb2 <<= 1;
             }
 
+            cmpAnalog = 0;
             zb2 = 1;
             for (int x = 0; x < ANALOGS; x++)
             {
@@ -651,18 +654,20 @@ namespace VAr_Min_Companion_Software
                 {
                     cmpAnalog |= zb2;
                     retval |= 0x200;
-                    zb2 <<= 1;
                 }
+                zb2 <<= 1;
             }
 
+            cmpBinary = 0;
+            zb2 = 1;
             for (int x = 0; x < BINARIES; x++)
             {
                 if (cxBinary[x] != cpBinary[x])
                 {
                     cmpBinary |= zb2;
                     retval |= 0x400;
-                    zb2 <<= 1;
                 }
+                zb2 <<= 1;
             }
             return retval;
         }

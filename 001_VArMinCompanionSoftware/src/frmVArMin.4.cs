@@ -329,7 +329,7 @@ namespace VAr_Min_Companion_Software
                     {   // ct option
                         flxElectrical[4, 1] = "CT";
                         flxElectrical[4, 2] = "";
-                        flxElectrical[6, 1] = Convert.ToString(lxElectrical.ctRatio * 6);
+                        flxElectrical[6, 1] = Convert.ToString(lxElectrical.ctRatio * Properties.Settings.Default.CT_To * 1.2);
 
                         // The ratio is shown against the secondary rating chosen in settings. With
                         // 5 A selected, a ctRatio of 200 shows as "1000 to 5". Otherwise it shows

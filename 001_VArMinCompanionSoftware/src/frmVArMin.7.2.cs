@@ -320,8 +320,8 @@ namespace VAr_Min_Companion_Software
                     {
                         flxElectrical[4, 1] = "CT";
                         flxElectrical[4, 2] = "";
-                        // Row 6 shows six times the CT ratio, so a ratio of 100 shows 600.
-                        flxElectrical[6, 1] = Convert.ToString(lxElectrical.ctRatio * 6);
+                        // Row 6 shows 1.2 times the primary, so a ratio of 100 to 5 shows 600.
+                        flxElectrical[6, 1] = Convert.ToString(lxElectrical.ctRatio * Properties.Settings.Default.CT_To * 1.2);
                         // The second CT row follows the CT_To setting. A ratio of 100 shows "500
                         // to 5" when the setting is 5, and "100 to 1" otherwise.
                         if (Properties.Settings.Default.CT_To == 5)

@@ -81,7 +81,7 @@ namespace VAr_Min_Companion_Software
                 if ((@global.cmpElectrical & 0x0090) != 0x00) flxElectrical.Rows[7].StyleNew.ForeColor = Color.Red;
                 if ((@global.cmpElectrical & CMP_URBE) != 0x00) flxElectrical.Rows[8].StyleNew.ForeColor = Color.Red;
                 if ((@global.cmpElectrical & 0x0208) != 0x00) flxElectrical.Rows[9].StyleNew.ForeColor = Color.Red;
-                if ((@global.cmpElectrical & 0x0800) != 0x00) flxElectrical.Rows[10].StyleNew.ForeColor = Color.Red;
+                if ((@global.cmpElectrical & 0x0800) != 0x00) flxElectrical.Rows[vt2This() ? 4 : (lxElectrical.nosensor ? 5 : FUSE)].StyleNew.ForeColor = Color.Red;
 
                 if ((@global.cmpTiming & CMP_HOLIDAY) != 0x00) flxTiming.Rows[1].StyleNew.ForeColor = Color.Red;
                 if ((@global.cmpTiming & 0x0400) != 0x00) flxTiming.Rows[2].StyleNew.ForeColor = Color.Red;
@@ -96,7 +96,7 @@ namespace VAr_Min_Companion_Software
                 if ((@global.cmpTiming & 0x0008) != 0x00) flxTiming.Rows[MAX_DNP_BINARY_1].StyleNew.ForeColor = Color.Red;
                 if ((@global.cmpTiming & 0x0010) != 0x00) flxTiming.Rows[MAX_DNP_BINARY].StyleNew.ForeColor = Color.Red;
                 if ((@global.cmpTiming & 0x0002) != 0x00) flxTiming.Rows[NUM_DEADBAND_0].StyleNew.ForeColor = Color.Red;
-                if ((@global.cmpTiming & 0x1000) != 0x00) flxTiming.Rows[14].StyleNew.ForeColor = Color.Red;
+                if ((@global.cmpTiming & 0x1000) != 0x00) flxTiming.Rows[flxTiming.Rows.Count - 1].StyleNew.ForeColor = Color.Red;
 
                 if ((@global.cmpWizard & 0x0800) != 0x00) flxWizard.Rows[1].StyleNew.ForeColor = Color.Red;
                 if ((@global.cmpWizard & 0x0400) != 0x00) flxWizard.Rows[2].StyleNew.ForeColor = Color.Red;

@@ -38,6 +38,7 @@ namespace VAr_Min_Companion_Software
 			// further down.
 			if (vt2This() == false)
 			{
+				flxRack.Rows.Count = rows;
 				flxRack[2, 0] = "Fuse Sensing";
 				if (lxRack.neutSense == 2)
 				{

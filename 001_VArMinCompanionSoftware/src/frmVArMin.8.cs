@@ -339,7 +339,7 @@ namespace VAr_Min_Companion_Software
                 // Refuses to move an entry down into an empty slot, which keeps the used entries
                 // contiguous.
                 if (i < max_dnp_analog
-                    && lxAnalog[i + 1] != -1)
+                    && lxAnalog[i + 1] >= 0 && lxAnalog[i + 1] <= max_dnp_analog)
                 {
                     int j = lxAnalog[i + 1];
                     lxAnalog[i + 1] = lxAnalog[i];
@@ -472,7 +472,7 @@ namespace VAr_Min_Companion_Software
                 int i = lstBinaryMap.SelectedIndices[0];
                 
                 // Like the analog map, an entry never moves down into an empty slot.
-                if (i < max_dnp_binary && lxBinary[i + 1] != -1)
+                if (i < max_dnp_binary && lxBinary[i + 1] >= 0 && lxBinary[i + 1] <= max_dnp_binary)
                 {
                     int j = lxBinary[i + 1];
                     lxBinary[i + 1] = lxBinary[i];

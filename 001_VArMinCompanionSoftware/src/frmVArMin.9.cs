@@ -599,7 +599,7 @@ namespace VAr_Min_Companion_Software
 				int i = lstBinaryMap.SelectedIndices[0];
 				// Moving down is refused at an empty slot so the binary map stays a contiguous
 				// run.
-				if ((i < max_dnp_binary) && (lxBinary[i + 1] != -1))
+				if ((i < max_dnp_binary) && (lxBinary[i + 1] >= 0) && (lxBinary[i + 1] <= max_dnp_binary))
 				{
 					int x = lxBinary[i + 1];
 					lxBinary[i + 1] = lxBinary[i];

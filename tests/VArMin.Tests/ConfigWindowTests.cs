@@ -363,6 +363,44 @@ namespace VArMin.Tests
             Assert.Contains("Version Discrepancy", answers.Texts.Last());
             Assert.False(global.comBusy);
         }
+
+        [Fact]
+        public void CtMaximumCurrentIsTheShownPrimaryTimesOnePointTwo()
+        {
+            int ctTo = Settings.Default.CT_To;
+            try
+            {
+                OpenNew("threePhaseToolStripMenuItem1_Click");
+                C<RadioButton>("rbCT").Checked = true;              // 150:5 CT, ratio 30
+                Call("tabElectrical_Leave");
+                comm.fText = "USB VSN4321";
+                Call("butAddDB_Click");
+                f.Close();
+                Settings.Default.CT_To = 1;                         // a 1 A secondary chosen later
+                Open(1000);
+                Assert.Equal(30m, C<NumericUpDown>("nud_ctRatio").Value);
+                Assert.Equal("36", C<Label>("lblMaxCurrent").Text);
+                Assert.Equal("36", Cell("flxElectrical", 6, 1));
+            }
+            finally
+            {
+                Settings.Default.CT_To = ctTo;
+                Settings.Default.Save();
+            }
+        }
+
+        [Fact]
+        public void AnalogPointMovedDownStopsAtTheEndMarker255()
+        {
+            OpenNew("singlePhaseVer820AboveToolStripMenuItem_Click");
+            var map = C<ListBox>("lstAnalogMap");
+            int points = map.Items.Count;
+            C<int[]>("lxAnalog")[points] = 255;                     // the end marker a unit may hold
+            map.SelectedIndex = points - 1;
+            Call("butAnalogDown_Click");
+            Assert.Equal(points, map.Items.Count);
+            Assert.Equal(points - 1, map.SelectedIndex);
+        }
     }
 
     /// <summary>

@@ -130,5 +130,25 @@ namespace VArMin.Tests
                 sim.zInitOperation();
             }
         }
+
+        [Fact]
+        public void SimulatorShowsLeadingAngleAndKeepsPowerOnScreenOnKnobTurn()
+        {
+            var f = new frmSimulator();
+            try
+            {
+                ((VScrollBar)f.Controls.Find("vscPF", true)[0]).Value = 108;   // 0.92 leading
+                typeof(frmSimulator).GetMethod("vscPF_Scroll", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { f, null });
+                Assert.Equal(-23.07, sim.angle, 2);
+
+                typeof(frmSimulator).GetMethod("zTwiddle", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { 1 });
+                Assert.Equal(99, typeof(frmSimulator).GetField("disp", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));   // PWR_ON
+            }
+            finally
+            {
+                f.Dispose();
+                sim.simActive = false;
+            }
+        }
     }
 }

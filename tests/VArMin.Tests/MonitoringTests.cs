@@ -137,6 +137,19 @@ namespace VArMin.Tests
         }
 
         [Fact]
+        public void CurrentCalibrationOfAPhaseWithNoCurrentWritesNothing()
+        {
+            Open<frmInstantaneous>();
+            float before = Float(unit, 40131);
+            communicate.inst.currentA = 0;
+            ((TextBox)Field("txtCurrentCal")).Text = "5";
+
+            using (var answers = new Answers())
+                Click("butCurrentSet_Click");
+            Assert.Equal(before, Float(unit, 40131));
+        }
+
+        [Fact]
         public void FailedMaintenanceCommandLeavesTheLinkFree()
         {
             Open<frmMaintenance>();
@@ -237,6 +250,24 @@ namespace VArMin.Tests
             Assert.Equal(checkedDays, dates.Take(checkedDays.Count));
             Assert.Equal(96, dBase.dbGetTrendRecordCount(id, ids[0]));
             Assert.DoesNotContain(Enumerable.Range(1, 7), r => (bool)grid[r, 1]);   // stored days come unchecked
+        }
+
+        [Fact]
+        public void FailedRedownloadKeepsTheStoredTrendDay()
+        {
+            int id = StoreUnit();
+            Open<frmHistory>();
+            Click("butGo_Click");
+            var dates = new DateTime[10];
+            var ids = new int[10];
+            dBase.dbGetTrendDates(id, new DateTime(2000, 1, 1), DateTime.Today.AddDays(1), ref dates, ref ids);
+            ((bool[])Field("dateGet"))[Array.IndexOf(communicate.trend_date, dates[0])] = true;   // checked again
+            byte unitAddress = modbus.modbusID;
+            modbus.modbusID = 99;   // the unit answers neither read of the day
+            try { Click("butGo_Click"); }
+            finally { modbus.modbusID = unitAddress; }
+
+            Assert.Equal(96, dBase.dbGetTrendRecordCount(id, ids[0]));
         }
 
         [Fact]

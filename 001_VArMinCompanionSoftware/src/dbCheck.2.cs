@@ -19,6 +19,9 @@ namespace VAr_Min_Companion_Software
         private static int vmCount = 0;
         private static int unitCount = 0;
         private static int badCount = 0;
+        // Set when a table fails after it was read; zDatabase then returns -1 until the tables
+        // are renumbered again.
+        private static bool tableFailed = false;
         private static int[] vmID = new int[1000];
         private static int[] vmUnit = new int[1000];
         private static int[] unitID = new int[1000];
@@ -27,7 +30,7 @@ namespace VAr_Min_Companion_Software
         /// <summary>
         /// Returns 1 when every Rack reference already matches a VArMin ID (nothing changed), 0
         /// when all match unit numbers and the tables were renumbered, -1 when neither holds
-        /// (nothing changed).
+        /// (nothing changed) or when a table failed part-way.
         /// </summary>
         public static int zDatabase(string startPath)
         {
@@ -40,6 +43,7 @@ namespace VAr_Min_Companion_Software
             int tst = zCheckStatus();
             if (tst == 0)
             {
+                tableFailed = false;
                 zRunV_Table("Electrical", conn_vm);
                 zRunV_Table("Timing", conn_vm);
                 zRunV_Table("Rack", conn_vm);
@@ -55,7 +59,7 @@ namespace VAr_Min_Companion_Software
                 zRunV_Table("Dates", conn_vt);
                 zRunV_Table("Trend", conn_vt);
             }
-            return tst;
+            return tableFailed ? -1 : tst;
         }
         /// <summary>
         /// A Rack table with no rows leaves missing false and returns 1, so an empty Rack counts as
@@ -148,15 +152,17 @@ namespace VAr_Min_Companion_Software
         public static void zRunV_Table(string tbl, string dbConn)
         {
             int rows = 0;
+            bool filled = false;
             OleDbConnection dbVA_min = new OleDbConnection(dbConn);
             dbVA_min.Open();
             DataSet dsVA_min = new DataSet();
-            // Tables missing [ID] or [varmin_id] make Fill throw; the empty catch then skips that
-            // table silently.
+            // Tables missing [ID] or [varmin_id] make Fill throw; the catch then skips that table.
+            // A failure after Fill is reported by zDatabase.
             OleDbDataAdapter adp = new OleDbDataAdapter("select [ID],[varmin_id] from [" + tbl + "] order by [ID]", dbVA_min);
             try
             {
                 adp.Fill(dsVA_min, tbl);
+                filled = true;
                 rows = dsVA_min.Tables[tbl].Rows.Count;
                 // Reset per table, so badID lists only the unmatched values found in this table.
                 badCount = 0;
@@ -190,6 +196,7 @@ namespace VAr_Min_Companion_Software
             }
             catch
             {
+                if (filled) tableFailed = true;
             }
             dsVA_min.Dispose();
             adp.Dispose();

@@ -278,7 +278,7 @@ namespace VAr_Min_Companion_Software
             expFile.WriteLine("Relaying   : " + wizz.relayingVoltage.ToString());
             expFile.WriteLine("Bank kVAr  : " + wizz.capVal.ToString());
             expFile.WriteLine("Close kVAr : " + wizz.kvarClose.ToString());
-            // Written times ten; the import divides any value above 900 by ten to undo this.
+            // Written times ten; the import divides by ten to undo this.
             expFile.WriteLine("V Override : " + (10.0 * wizz.vOvride).ToString());
             expFile.WriteLine("V Underide : " + (10.0 * wizz.vUndride).ToString());
             expFile.WriteLine("Time On    : " + wizz.timeLow.ToString());
@@ -486,13 +486,10 @@ namespace VAr_Min_Companion_Software
             wizz.kvarClose = Convert.ToInt32(global.zCheckRead("Close kVAr"));
             double t_vov = Convert.ToDouble(global.zCheckRead("V Override"));
             double t_vun = Convert.ToDouble(global.zCheckRead("V Underide"));
-            // The export writes this value times ten, so a file value above 900 is taken as
-            // already scaled and divided back; for example 126 is written as 1260 and read back as
-            // 126, while a plain 126 is kept as it is.
-            if (t_vov > 900) wizz.vOvride = t_vov / 10; else wizz.vOvride = t_vov;
-            // Same rule as the override: values above 900 are divided by ten, smaller ones are
-            // used unchanged.
-            if (t_vun > 900) wizz.vUndride = t_vun / 10; else wizz.vUndride = t_vun;
+            // The export writes these values times ten, so 126 is written as 1260 and read back as
+            // 126.
+            wizz.vOvride = t_vov / 10;
+            wizz.vUndride = t_vun / 10;
             wizz.timeLow = Convert.ToInt32(global.zCheckRead("Time On"));
             wizz.timeHigh = Convert.ToInt32(global.zCheckRead("Time Off"));
             wizz.tempHigh = Convert.ToInt32(global.zCheckRead("Temp On"));

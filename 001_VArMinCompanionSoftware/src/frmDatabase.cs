@@ -513,7 +513,7 @@ namespace VAr_Min_Companion_Software
             streamWriter.WriteLine("Relaying   : " + h3.relayingVoltage);
             streamWriter.WriteLine("Bank kVAr  : " + h3.capVal);
             streamWriter.WriteLine("Close kVAr : " + h3.kvarClose);
-            // Written in tenths; zImport divides values above 900 by 10. Example: 126.0 is written
+            // Written in tenths; zImport divides them by 10. Example: 126.0 is written
             // as 1260 and read back as 126.0.
             streamWriter.WriteLine("V Override : " + (double)h3.vOvride * 10.0);
             streamWriter.WriteLine("V Underide : " + (double)h3.vUndride * 10.0);
@@ -531,17 +531,17 @@ namespace VAr_Min_Companion_Software
             streamWriter.WriteLine("B/F Inhibit: " + h4.fuseLockoutInh);
             int[,,] array = new int[2, 10, 6];
             dBase.dbGetAlgorithm(newVArMinIndex, ref array);
-            int num2 = 0;
-            int num3 = 0;
+            int num2 = 10;
+            int num3 = 10;
             // Counts active rows in each table. The first row from 1 to 9 whose flag (element 5)
-            // is 0 gives the step count; row 0 is not tested.
+            // is 0 gives the step count; row 0 is not tested, and no such row gives 10.
             for (int i = 1; i < 10; i++)
             {
-                if (num2 == 0 && array[0, i, 5] == 0)
+                if (num2 == 10 && array[0, i, 5] == 0)
                 {
                     num2 = i;
                 }
-                if (num3 == 0 && array[1, i, 5] == 0)
+                if (num3 == 10 && array[1, i, 5] == 0)
                 {
                     num3 = i;
                 }
@@ -878,24 +878,9 @@ namespace VAr_Min_Companion_Software
             h3.kvarClose = Convert.ToInt32(global.zCheckRead("Close kVAr"));
             double num4 = Convert.ToDouble(global.zCheckRead("V Override"));
             double num5 = Convert.ToDouble(global.zCheckRead("V Underide"));
-            // Values above 900 are taken as written in tenths by zExport and scaled back; smaller
-            // values are used as they stand. Example: 1260 becomes 126, and 126 stays 126.
-            if (num4 > 900.0)
-            {
-                h3.vOvride = num4 / 10.0;
-            }
-            else
-            {
-                h3.vOvride = num4;
-            }
-            if (num5 > 900.0)
-            {
-                h3.vUndride = num5 / 10.0;
-            }
-            else
-            {
-                h3.vUndride = num5;
-            }
+            // Values are written in tenths by zExport and scaled back. Example: 1260 becomes 126.
+            h3.vOvride = num4 / 10.0;
+            h3.vUndride = num5 / 10.0;
             h3.timeLow = Convert.ToInt32(global.zCheckRead("Time On"));
             h3.timeHigh = Convert.ToInt32(global.zCheckRead("Time Off"));
             h3.tempHigh = Convert.ToInt32(global.zCheckRead("Temp On"));
@@ -943,7 +928,7 @@ namespace VAr_Min_Companion_Software
                 {
                     text2 += " ";
                 }
-                text2 = text2 + l + " : ";
+                text2 = text2 + l;
                 string[] array5 = global.zCheckRead(text2).Split(',');
                 if (array5.Length == 4)
                 {

@@ -127,6 +127,27 @@ namespace VArMin.Tests
             Assert.Equal((7200, 2.5, true), (elec.primary, elec.ctRatio, elec.sensor));
         }
 
+        // An older file keys child rows by unit number; dbInit relinks them to VArMin.ID.
+        [Fact]
+        public void RelinkKeepsRowsWhoseNewIdEqualsAnUnmatchedUnitNumber()
+        {
+            dBase.dbAddVArMin("SN-12", 12, 9.5, "B", "Sub", new DateTime(2024, 7, 3), 5, 17);
+            int id = dBase.dbGetVArMinID(12);   // not 12
+            string sql = "insert into Rack (varmin_id) values (12); insert into Event (varmin_id) values (12); insert into Event (varmin_id) values (" + id + ")";
+            using (var sqlite = new Mono.Data.Sqlite.SqliteConnection("Data Source=" + Path.Combine(dir, "varmin.accdb")))
+            {
+                sqlite.Open();
+                new Mono.Data.Sqlite.SqliteCommand(sql, sqlite).ExecuteNonQuery();
+            }
+            Assert.True(dBase.dbInit(dir));
+            // Unit 12's event is relinked to id; only the row of the unmatched unit number id goes.
+            using (var sqlite = new Mono.Data.Sqlite.SqliteConnection("Data Source=" + Path.Combine(dir, "varmin.accdb")))
+            {
+                sqlite.Open();
+                Assert.Equal(1L, new Mono.Data.Sqlite.SqliteCommand("select count(*) from Event where varmin_id = " + id, sqlite).ExecuteScalar());
+            }
+        }
+
         [Fact]
         public void TrendDatesAreFoundByDateLiteralAndTopOneProbesColumns()
         {
@@ -218,6 +239,27 @@ namespace VArMin.Tests
             finally { CloseMessageBox(form.Close); form.Dispose(); }   // "Save Changes?" closed unanswered
             Assert.True(dBase.dbGetVArMins(1));
             Assert.Equal(("Moved", 14, 16), (dBase.varmin[1].location, dBase.varmin[0].unit_id, dBase.varmin[1].unit_id));
+        }
+
+        [Fact]
+        public void TwoDeletedUnitsAreSavedByOneUpdate()
+        {
+            AddUnit(12);
+            AddUnit(14);
+            AddUnit(16);
+            var form = OpenWindow();
+            try
+            {
+                var grid = Field<Control>(form, "tdgDatabase");
+                var rows = Field<BindingSource>(form, "vArMinBindingSource");
+                rows.Position = 0;   // unit 12, then unit 14
+                Call(grid, "DeleteCurrentRow");
+                rows.Position = 0;
+                Call(grid, "DeleteCurrentRow");
+                Call(form, "butUpdate_Click", form, EventArgs.Empty);
+            }
+            finally { CloseMessageBox(form.Close); form.Dispose(); }
+            Assert.Equal((false, false, true), (dBase.dbVArMinExits(12), dBase.dbVArMinExits(14), dBase.dbVArMinExits(16)));
         }
 
         [Fact]

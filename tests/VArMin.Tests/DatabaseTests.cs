@@ -50,6 +50,7 @@ namespace VArMin.Tests
             global.sxElectrical.sensor = true;
             global.sxTiming.dlyClose = 30;
             global.sxTiming.returnToAuto = true;
+            global.sxWizard.vUndride = 90;   // written in tenths as 900
             global.sxHoliday[0].month = 12;
             global.sxHoliday[0].day = 25;
             global.sxHoliday[1].month = 0;   // the list ends here

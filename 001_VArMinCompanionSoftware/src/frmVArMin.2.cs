@@ -336,17 +336,17 @@ namespace VAr_Min_Companion_Software
 
         private void lblClosed1_Click(object sender, EventArgs e)
         {
-            zSetLableColors(MAX_DNP_BINARY_1);
+            zSetLableColors(FUSE + 1);
         }
 
         private void lblClosed2_Click(object sender, EventArgs e)
         {
-            zSetLableColors(MAX_DNP_BINARY);
+            zSetLableColors(FUSE + 2);
         }
 
         private void lblClosed3_Click(object sender, EventArgs e)
         {
-            zSetLableColors(NUM_DEADBAND_0);
+            zSetLableColors(FUSE + 3);
         }
 
         private void lblClosed4_Click(object sender, EventArgs e)

@@ -388,7 +388,7 @@ namespace VAr_Min_Companion_Software
         {
             if (rbVCor.Checked && changeAlgOK)
             {
-                step[0] = 9;
+                step[0] = VCOR;
                 step[2] = 0;
                 zSetEdit();
                 
@@ -399,7 +399,7 @@ namespace VAr_Min_Companion_Software
         {
             if (rbVoltage.Checked && changeAlgOK)
             {
-                step[0] = 0;
+                step[0] = VOLT;
                 step[2] = 0;
                 
                 zSetEdit();
@@ -410,7 +410,7 @@ namespace VAr_Min_Companion_Software
         {
             if (rbCurrent.Checked && changeAlgOK)
             {
-                step[0] = 1;
+                step[0] = CUR;
                 step[2] = 0;
                 zSetEdit();
             }
@@ -420,7 +420,7 @@ namespace VAr_Min_Companion_Software
         {
             if (rbPower.Checked && changeAlgOK)
             {
-                step[0] = 2;
+                step[0] = KW;
                 step[2] = 0;
                 zSetEdit();
             }
@@ -430,7 +430,7 @@ namespace VAr_Min_Companion_Software
         {
             if (rbkVAr.Checked && changeAlgOK)
             {
-                step[0] = 3;
+                step[0] = KVAR;
                 step[2] = 0;
                 zSetEdit();
             }
@@ -440,7 +440,7 @@ namespace VAr_Min_Companion_Software
         {
             if (rbFreq.Checked && changeAlgOK)
             {
-                step[0] = 4;
+                step[0] = FREQ;
                 step[2] = 0;
                 zSetEdit();
             }
@@ -450,7 +450,7 @@ namespace VAr_Min_Companion_Software
         {
             if (rbTemp.Checked && changeAlgOK)
             {
-                step[0] = 5;
+                step[0] = TEMP;
                 step[2] = 0;
                 zSetEdit();
             }
@@ -460,7 +460,7 @@ namespace VAr_Min_Companion_Software
         {
             if (rbDate.Checked && changeAlgOK)
             {
-                step[0] = 6;
+                step[0] = DATE;
                 step[2] = 0;
                 zSetEdit();
             }
@@ -470,7 +470,7 @@ namespace VAr_Min_Companion_Software
         {
             if (rbTime.Checked && changeAlgOK)
             {
-                step[0] = 7;
+                step[0] = TIME;
                 step[2] = 0;
                 zSetEdit();
             }
@@ -480,7 +480,7 @@ namespace VAr_Min_Companion_Software
         {
             if (rbDOW.Checked && changeAlgOK)
             {
-                step[0] = 8;
+                step[0] = DOW;
                 step[2] = 0;
                 zSetEdit();
             }

@@ -16,7 +16,6 @@ namespace VAr_Min_Companion_Software
         private int[] vc_unit = new int[MAX_VM];
         private int dx = 0;
         private bool started = false;
-        private bool deleted = false;
 
         public frmDatabase()
         {
@@ -109,12 +108,7 @@ namespace VAr_Min_Companion_Software
             bool ok = true;
             int dup = 0;
             int r = vArMinBindingSource.Count;
-            // Deleted rows are not counted by the binding source, and the flag is cleared once per
-            // Update.
-            if (deleted)
-            {
-                deleted = false;
-            }
+            // Deleted rows are not counted by the binding source.
             // Column 2 holds the unit ID; no two rows may share one, or nothing is saved.
             for (int i = 0; i < r; i++) vc_unit[i] = Convert.ToInt32(tdgDatabase[i, 2]);
             for (int i = 0; i < r; i++)
@@ -153,10 +147,8 @@ namespace VAr_Min_Companion_Software
 
         private void tdgDatabase_AfterDelete(object sender, EventArgs e)
         {
-            // A delete marks the data as changed and sets the flag used by Update to adjust its
-            // row count.
+            // A delete marks the data as changed.
             dataChanged = true;
-            deleted = true;
             butUpdate.Visible = true;
             this.Text = "VAr-Min ID Database *";
         }

@@ -55,11 +55,6 @@ namespace VAr_Min_Companion_Software
         /// </summary>
         private bool started;
 
-        /// <summary>
-        /// Set by AfterDelete; cleared by the duplicate check.
-        /// </summary>
-        private bool deleted;
-
         private IContainer components = null;
 
         private C1TrueDBGrid tdgDatabase;
@@ -249,10 +244,6 @@ namespace VAr_Min_Companion_Software
             // Deleted rows remain in Rows, marked Deleted, until Update accepts them, so the count
             // comes from the binding source, which holds only the rows the grid still shows.
             int count = vArMinBindingSource.Count;
-            if (deleted)
-            {
-                deleted = false;
-            }
             for (int i = 0; i < count; i++)
             {
                 // Column 2 of the grid holds the unit ID; vc_unit holds at most 200 rows.
@@ -306,7 +297,6 @@ namespace VAr_Min_Companion_Software
         private void tdgDatabase_AfterDelete(object sender, EventArgs e)
         {
             dataChanged = true;
-            deleted = true;
             butUpdate.Visible = true;
             Text = "VAr-Min ID Database *";
         }

@@ -76,15 +76,14 @@ namespace VAr_Min_Companion_Software
             if (!zUptoDateDatabase())
             {
                 if (!dBase.dbVArMinTableExist(false, "Version"))
-                    if (zAddVArMinDatabaseTable("Version")) dBase.dbAddVersion(DB_VERSION);
-                    else return false;
-
-                // The version is written before the tables and fields are added, so a later
-                // failure still leaves the new number stored.
-                if (dBase.dbGetDatabaseVersion() == 0) dBase.dbAddVersion(DB_VERSION); else dBase.dbUpdateVersion(DB_VERSION);
+                    if (!zAddVArMinDatabaseTable("Version")) return false;
 
                 if (!zAddScadaTables()) return false;
                 if (!zAddNewFields()) return false;
+
+                // The version is written only after the tables and fields are added, so a failed
+                // upgrade runs again at the next start.
+                if (dBase.dbGetDatabaseVersion() == 0) dBase.dbAddVersion(DB_VERSION); else dBase.dbUpdateVersion(DB_VERSION);
             }
 
             return true;

@@ -150,8 +150,9 @@ namespace VAr_Min_Companion_Software
 
         /// <summary>
         /// Runs only when the stored version differs from DB_VERSION. The Version table is created
-        /// and seeded first so the version can be written. Missing tables are added before fields,
-        /// so fields already present in a freshly created table are found and skipped.
+        /// and seeded with 0 first, and DB_VERSION is written last, so a failed upgrade runs again
+        /// at the next start. Missing tables are added before fields, so fields already present in
+        /// a freshly created table are found and skipped.
         /// </summary>
         public static bool zUpdateDB()
         {
@@ -161,19 +162,19 @@ namespace VAr_Min_Companion_Software
                 {
                     if (zAddVArMinDatabaseTable("Version"))
                     {
-                        dBase.dbAddVersion(DB_VERSION);
+                        dBase.dbAddVersion(0);
                     }
                     else
                         return false;
                 }
-
-                dBase.dbUpdateVersion(DB_VERSION);
 
                 if (!zAddScadaTables())
                     return false;
 
                 if (!zAddNewFields())
                     return false;
+
+                dBase.dbUpdateVersion(DB_VERSION);
             }
             return true;
         }

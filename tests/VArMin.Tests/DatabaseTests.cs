@@ -130,6 +130,15 @@ namespace VArMin.Tests
 
         // An older file keys child rows by unit number; dbInit relinks them to VArMin.ID.
         [Fact]
+        public void FailedUpgradeKeepsTheOldVersionForTheNextStart()
+        {
+            dBase.dbUpdateVersion(700);
+            File.Delete(Path.Combine(dir, "vartrend.accdb"));   // its new Trend fields can't be added
+            Assert.False(office.zUpdateDB());
+            Assert.Equal(700, dBase.dbGetDatabaseVersion());
+        }
+
+        [Fact]
         public void RelinkKeepsRowsWhoseNewIdEqualsAnUnmatchedUnitNumber()
         {
             dBase.dbAddVArMin("SN-12", 12, 9.5, "B", "Sub", new DateTime(2024, 7, 3), 5, 17);

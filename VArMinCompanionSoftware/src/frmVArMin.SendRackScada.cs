@@ -691,7 +691,9 @@ namespace VAr_Min_Companion_Software
                     return CMP_SCADA;
                 if (lxScada.urbeRetry != communicate.config.unsolRetryDly)
                     return CMP_SCADA;
-                if (lxScada.urbeActive != communicate.binary.unsolOK)
+                // The flag is read back from control on lockout-capable versions, as zReadIndices
+                // does.
+                if (lxScada.urbeActive != (global.lockoutOK(lxID.version) ? communicate.control.unsolOK : communicate.binary.unsolOK))
                     return CMP_SCADA;
                 if (lxTiming.fallBack != communicate.config.fallbackTime)
                     return CMP_SCADA;

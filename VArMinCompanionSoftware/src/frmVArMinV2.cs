@@ -907,9 +907,9 @@ namespace VAr_Min_Companion_Software
                     return CMP_SCADA;
                 if (lxScada.urbeRetry != communicate.config.unsolRetryDly)
                     return CMP_SCADA;
-                // This compares against binary.unsolOK regardless of lockoutOK, while zReadIndices
-                // uses control.unsolOK on lockout-capable units.
-                if (lxScada.urbeActive != communicate.binary.unsolOK)
+                // The flag is read back from control on lockout-capable versions, as zReadIndices
+                // does.
+                if (lxScada.urbeActive != (global.lockoutOK(lxID.version) ? communicate.control.unsolOK : communicate.binary.unsolOK))
                     return CMP_SCADA;
                 // The fallback time and THD threshold are only checked when the unit supports
                 // unsolicited reporting, and any difference counts as a SCADA change.

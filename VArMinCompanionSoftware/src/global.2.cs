@@ -515,11 +515,10 @@ namespace VAr_Min_Companion_Software
             // newer firmware from different settings.
             if (cxID.version > cpID.version) cmpAll |= 0x4000;
             if (cxID.version < cpID.version) cmpAll |= 0x8000;
+            cmpID = 0;
             if (cxID.id != cpID.id)
             {
                 cmpAll |= 0x0001;
-                // cmpID is set only on mismatch, so it keeps any value from an earlier comparison
-                // when the IDs match.
                 cmpID = cmpAll;
             }
             if (!zCompareElectrical(cpElectrical)) cmpAll |= 0x0002;
@@ -806,7 +805,7 @@ namespace VAr_Min_Companion_Software
             if (!(cxWizard.timeHigh == cpWizard.timeHigh)) cmpWizard |= 0x0080;
             if (!(cxWizard.tempHigh == cpWizard.tempHigh)) cmpWizard |= 0x0100;
             if (!(cxWizard.tempLow == cpWizard.tempLow)) cmpWizard |= 0x0200;
-            if (!(cxWizard.relayingVoltage == cpWizard.relayingVoltage)) cmpWizard |= 0x0400;
+            if (!(cxWizard.relayingVoltage == cpWizard.relayingVoltage) || !(cxWizard.relayingFrequency == cpWizard.relayingFrequency)) cmpWizard |= 0x0400;
             if (!(cxWizard.lpcsPosition == cpWizard.lpcsPosition)) cmpWizard |= 0x0800;
 
             if (cmpWizard == 0) return true;
@@ -1095,6 +1094,7 @@ namespace VAr_Min_Companion_Software
                     // and zLoadElectrical doubles it back.
                     vxElectrical.ctRatio = (double)communicate.config.ratioCur / 2;
                     vxElectrical.phaseShift = 0;
+                    vxElectrical.phase_phase = communicate.config.phaseShiftCur == LIND_PS90;
                     break;
                 default:
                     vxElectrical.sensor = true;
@@ -2427,9 +2427,9 @@ namespace VAr_Min_Companion_Software
                     while (!t.EndOfStream)
                     {
                         string ss = t.ReadLine();
-                        // Only S2 records, which use 24-bit addresses, are loaded. A line shorter
-                        // than two characters throws here.
-                        if (ss.Substring(0, 2) == "S2")
+                        // Only S2 records, which use 24-bit addresses, are loaded. Shorter lines,
+                        // such as a trailing blank line, are skipped.
+                        if (ss.StartsWith("S2"))
                         {
                             chkline = Convert.ToInt32(ss.Substring(2, 2), 16);
                             // The count covers 3 address bytes and 1 checksum byte, so data length

@@ -575,6 +575,7 @@ namespace VAr_Min_Companion_Software
             if (cxID.version < cpID.version)
                 retval |= 0x8000;
 
+            cmpID = 0;
             if (cxID.id != cpID.id)
             {
                 retval |= 0x01;
@@ -939,7 +940,7 @@ namespace VAr_Min_Companion_Software
                 cmpWizard |= 0x100;
             if (cxWizard.tempLow != cpWizard.tempLow)
                 cmpWizard |= 0x200;
-            if (cxWizard.relayingVoltage != cpWizard.relayingVoltage)
+            if (cxWizard.relayingVoltage != cpWizard.relayingVoltage || cxWizard.relayingFrequency != cpWizard.relayingFrequency)
                 cmpWizard |= 0x400;
             if (cxWizard.lpcsPosition != cpWizard.lpcsPosition)
                 cmpWizard |= 0x0800;
@@ -1311,6 +1312,7 @@ namespace VAr_Min_Companion_Software
                 // doubles it back.
                 vxElectrical.ctRatio = communicate.config.ratioCur / (double)2;
                 vxElectrical.phaseShift = 0;
+                vxElectrical.phase_phase = communicate.config.phaseShiftCur == LIND_PS90;
             }
             else
             {
@@ -2918,7 +2920,7 @@ namespace VAr_Min_Companion_Software
                 while (s.EndOfStream == false)
                 {
                     string colin = s.ReadLine();
-                    if (colin.Substring(0, 2) == "S2")
+                    if (colin.StartsWith("S2"))
                     {
                         int chksum;
                         // The count field covers the three address bytes, the data and the

@@ -365,6 +365,29 @@ namespace VArMin.Tests
         }
 
         [Fact]
+        public void SendComparesUnsolicitedReportingAndFrequencyRelaying()
+        {
+            Connect();
+            communicate.control.unsolOK = true;              // on, in the control block of a 9.06 unit
+            Assert.True(communicate.zForceCoil(9, false));
+            Assert.True(global.zReadParms());
+            Open(0);
+            MethodInfo compareScada = typeof(frmVArMin).GetMethod("zCompareScada", Any);
+            Assert.True(C<CheckBox>("chkUnsol").Checked);
+            Assert.Equal(0, compareScada.Invoke(f, null));
+            C<CheckBox>("chkUnsol").Checked = false;
+            Assert.Equal(0x80, compareScada.Invoke(f, null));   // CMP_SCADA
+
+            // Two images that differ only in frequency relaying differ in the wizard.
+            Assert.True(global.zCopyVArMinToCompare());
+            global.hWizard wizard = global.vxWizard;
+            wizard.relayingFrequency = !wizard.relayingFrequency;
+            int xi = global.zCompareImage(global.vxID, global.vxElectrical, global.vxTiming, global.vxRack, wizard, global.vxStep,
+                global.vxHoliday, global.vxScada, global.vxDeadband, global.vxAnalog, global.vxBinary);
+            Assert.Equal(0x10, xi & 0x10);
+        }
+
+        [Fact]
         public void CtMaximumCurrentIsTheShownPrimaryTimesOnePointTwo()
         {
             int ctTo = Settings.Default.CT_To;

@@ -109,6 +109,31 @@ namespace VArMin.Tests
             Assert.Equal(90, unit.Register(40031));
             Assert.True(communicate.zReadConfigRegs(false));
             Assert.Equal(14400, communicate.config.voltagePri);
+
+            // A CT unit wired phase to phase (shift code 90) reads back as such.
+            communicate.config.sensorType = 0;
+            communicate.config.phaseShiftCur = 90;
+            Assert.True(communicate.zWriteConfigRegs(false));
+            global.vxElectrical.phase_phase = false;
+            Assert.True(global.zReadElectrical(false));
+            Assert.True(global.vxElectrical.phase_phase);
+        }
+
+        [Fact]
+        public void FirmwareImageEndingInABlankLineLoads()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "varmin-boot-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            try
+            {
+                // One S2 record (byte 0xAB at 0x7F0100, block 2), then the blank line an editor leaves.
+                string file = Path.Combine(dir, "image_vm12_123.s19");
+                File.WriteAllText(file, "S0030000FC\r\nS2057F0100ABCF\r\n\r\n");
+                Assert.True(global.zGetS19(file));
+                Assert.Equal(123, global.bootVersion);
+                Assert.Equal(0xAB, global.bootload[2, 0]);
+            }
+            finally { Directory.Delete(dir, true); }
         }
 
         [Fact]

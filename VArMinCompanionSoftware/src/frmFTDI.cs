@@ -687,14 +687,20 @@ namespace VAr_Min_Companion_Software
                 // CyclePort makes the adapter re-enumerate so the new settings take effect. The
                 // handle is no longer usable afterwards.
                 ftStatus = ft_device.CyclePort();
+                int tries = 0;
                 do
                 {
                     // Reopens by USB location rather than serial number, because the serial number
-                    // was just rewritten. Retries every 300 ms until the reopen reports FT_OK, so
-                    // the write is not reported done before the device is back.
+                    // was just rewritten. Retries every 300 ms, for up to 10 s, until the reopen
+                    // reports FT_OK, so the write is not reported done before the device is back.
                     ftStatus = ft_device.OpenByLocation( ft_device_list[ft_index].LocId );
                     System.Threading.Thread.Sleep( 300 );
-                } while ( ftStatus != FTDI.FT_STATUS.FT_OK );
+                } while ( ftStatus != FTDI.FT_STATUS.FT_OK && ++tries < 34 );
+                if ( ftStatus != FTDI.FT_STATUS.FT_OK )
+                {
+                    MessageBox.Show( ftStatus.ToString() );
+                    return false;
+                }
 
                 ft_device.Close();
 

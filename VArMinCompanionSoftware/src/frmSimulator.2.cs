@@ -1750,6 +1750,10 @@ namespace VAr_Min_Companion_Software
 
 		if (sim.eventsWrapped)
 		 {
+			// Every slot holds an event, and the newest sits just before eventPtr.
+			if (modval>=sim.op_event.Length) modval=sim.op_event.Length-1;
+			else if (modval<0) modval=0;
+			zDrawEvent(modval,(sim.eventPtr-modval-1+sim.op_event.Length)%sim.op_event.Length);
 		 }
 		else
 		 {
@@ -2191,6 +2195,10 @@ namespace VAr_Min_Companion_Software
 					disp=CONFIG; modval=2; topval=2;
 					break;
 				case WIZARD:
+					// On the Override Code screen modval is a code, not a control, so the control
+					// is kept and Config comes back with Wizard selected.
+					if (sim.algTwiddle==ALG_ONLY)
+					 { wizStep=false; disp=CONFIG; modval=2; topval=2; break; }
 					sim.wizControl=modval;
 					break;
 				case WITH:

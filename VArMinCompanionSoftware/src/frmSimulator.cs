@@ -1045,6 +1045,19 @@ namespace VAr_Min_Companion_Software
                 }
                 zDrawEvent(modval, ptr);
             }
+            else
+            {
+                // Every slot holds an event, and the newest sits just before eventPtr.
+                if (modval >= sim.op_event.Length)
+                {
+                    modval = sim.op_event.Length - 1;
+                }
+                else if (modval < 0)
+                {
+                    modval = 0;
+                }
+                zDrawEvent(modval, (sim.eventPtr - modval - 1 + sim.op_event.Length) % sim.op_event.Length);
+            }
         }
         /// <summary>
         /// Decodes one event type byte. Bits 0-1 index ev_op, bits 2-3 index ev_cause and bits 4-7
@@ -1545,6 +1558,16 @@ namespace VAr_Min_Companion_Software
                         topval = 2;
                         break;
                     case WIZARD:            // Wizard - Primary Control Type
+                        // On the Override Code screen modval is a code, not a control, so the
+                        // control is kept and Config comes back with Wizard selected.
+                        if (sim.algTwiddle == ALG_ONLY)
+                        {
+                            change = false;
+                            disp = CONFIG;
+                            modval = 2;
+                            topval = 2;
+                            break;
+                        }
                         sim.wizControl = modval;
                         break;
                     case WITH:          // Wizard - Secondary Control Type

@@ -150,5 +150,70 @@ namespace VArMin.Tests
                 sim.simActive = false;
             }
         }
+
+        [Fact]
+        public void FtdiWriteGivesUpWhenTheCableComesBackElsewhere()
+        {
+            const BindingFlags any = BindingFlags.NonPublic | BindingFlags.Instance;
+            var f = new frmFTDI();
+            var answers = new Answers();
+            try
+            {
+                typeof(frmFTDI).GetMethod("zUpdateDevices", any).Invoke(f, null);
+                var list = (FTD2XX_NET.FTDI.FT_DEVICE_INFO_NODE[])typeof(frmFTDI).GetField("ft_device_list", any).GetValue(f);
+                list[0].LocId += 1;                               // it re-enumerates at another location
+                frmFTDI.devToProg.device_type = frmFTDI.devToProg.device_t.VArMin_VX1;
+                Assert.False((bool)typeof(frmFTDI).GetMethod("flashFTDIDevice", any).Invoke(f, new object[] { 0u }));
+                Assert.Equal(": FT_DEVICE_NOT_FOUND", answers.Texts.Last());
+            }
+            finally
+            {
+                answers.Dispose();
+                f.Dispose();
+            }
+        }
+
+        [Fact]
+        public void SimulatorOverrideCodeKeepsAlgorithmControlAndWrappedLogShowsNewestEvent()
+        {
+            const BindingFlags any = BindingFlags.NonPublic | BindingFlags.Instance;
+            var f = new frmSimulator();
+            FieldInfo disp = typeof(frmSimulator).GetField("disp", any), modval = typeof(frmSimulator).GetField("modval", any);
+            MethodInfo press = typeof(frmSimulator).GetMethod("zButton", any);
+            var lcd = (string[])typeof(frmSimulator).GetField("printLine", any).GetValue(f);
+            int control = sim.wizControl;
+            try
+            {
+                // Config > Wizard under algorithm control: a press on the Override Code screen.
+                sim.wizControl = 5;                               // CTL_ALG
+                disp.SetValue(f, 8);                              // CONFIG
+                modval.SetValue(f, 2);
+                press.Invoke(f, null);
+                Assert.StartsWith("Override Code", lcd[0]);
+                press.Invoke(f, null);
+                Assert.Equal(8, disp.GetValue(f));
+                Assert.Equal(5, sim.wizControl);
+
+                // Config > Operations after 33 events in the 32-slot log: the newest comes first.
+                for (int i = 1; i <= 33; i++)
+                {
+                    sim.cause_save = i == 33 ? 0xC1 : 0x01;       // the last one External
+                    sim.eventAdd();
+                }
+                modval.SetValue(f, 6);
+                press.Invoke(f, null);
+                Assert.StartsWith("Opr00", lcd[0]);
+                Assert.Equal("Cause External", lcd[1]);
+            }
+            finally
+            {
+                f.Dispose();
+                sim.wizControl = control;
+                sim.algTwiddle = 255;
+                sim.eventPtr = 0;
+                sim.eventsWrapped = false;
+                sim.simActive = false;
+            }
+        }
     }
 }

@@ -128,7 +128,6 @@ namespace VArMin.Tests
             Assert.Equal((7200, 2.5, true), (elec.primary, elec.ctRatio, elec.sensor));
         }
 
-        // An older file keys child rows by unit number; dbInit relinks them to VArMin.ID.
         [Fact]
         public void FailedUpgradeKeepsTheOldVersionForTheNextStart()
         {
@@ -138,6 +137,7 @@ namespace VArMin.Tests
             Assert.Equal(700, dBase.dbGetDatabaseVersion());
         }
 
+        // An older file keys child rows by unit number; dbInit relinks them to VArMin.ID.
         [Fact]
         public void RelinkKeepsRowsWhoseNewIdEqualsAnUnmatchedUnitNumber()
         {
